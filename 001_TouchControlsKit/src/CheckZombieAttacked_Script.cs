@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class CheckZombieAttacked_Script : MonoBehaviour
+{
+    public VehicleController_MyScript vehicleScript;
+    public CheckZombieAttacked_Script()
+    {
+    }
+
+    private void OnTriggerEnter(Collider collider)
+    {
+        // Exact, case-sensitive tag match; other colliders are ignored.
+        if (collider.tag == "Zombie")
+        {
+            // Throws if vehicleScript is left unassigned.
+            this.vehicleScript.swipeDetected = true;
+        }
+    }
+}
