@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Owns one spawn point of the online road: when the player nears, it asks CreateOnlineTraffic for
+/// Owns one spawn point of the online road: when the player nears, it asks CreateNewTrafficObject for
 /// traffic on this lane, then deactivates once passed.
 /// </summary>
 public class RoadBlocker_OnlineScript : MonoBehaviour {
@@ -91,10 +91,10 @@ public class RoadBlocker_OnlineScript : MonoBehaviour {
 	
 	void createNewTraffic(){
 		
-		// Needs an object tagged CreateTraffic carrying CreateOnlineTraffic.
+		// Needs an object tagged CreateTraffic carrying CreateNewTrafficObject.
 		GameObject createScript_GO = GameObject.FindGameObjectWithTag ("CreateTraffic");
 		
-		CreateOnlineTraffic createTraffic_Script = createScript_GO.GetComponent<CreateOnlineTraffic>();
+		CreateNewTrafficObject createTraffic_Script = createScript_GO.GetComponent<CreateNewTrafficObject>();
 		
 		createTraffic_Script.createNewTraffic(currentTrack_Axis, gameObject.transform.position.z);
 	}

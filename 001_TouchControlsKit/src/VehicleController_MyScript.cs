@@ -5,7 +5,7 @@ public class VehicleController_MyScript : MonoBehaviour
     [HideInInspector]
     public bool leftTurnSkid, rightTurnSkid;
 
-    public CarPropertiesGetter_Script carProperties;
+    public CarUpgradeLevel_SetandGet carProperties;
     private bool mobileDevice;
     private Transform playerCar_Transform;
     private Rigidbody playerCar_RigidBody;

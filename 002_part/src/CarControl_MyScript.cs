@@ -231,7 +231,7 @@ public class CarControl_MyScript : MonoBehaviour
 		//Use the platform's default frame rate
 		Application.targetFrameRate = -1;
 		//Selected car
-		selectedCar = "BMW_M6";
+		selectedCar = PlayerPrefs.GetString("SelectedCar", "Shelby_GT500KR_Pro_Touring");
 		//Call function to get car properties like acceleration, top speed, steeringangle, brake and boostspeed
 		setCarPropertiesFromPreference();
 		//Check out the gameMode. Default is endless
@@ -405,9 +405,9 @@ public class CarControl_MyScript : MonoBehaviour
 		}
 		else if(!playercar_Script.gamePaused)
 		{
-			// mainScoreBoard_Script is only looked up in Endless-style modes in Start, so in
-			// Challenge, PoliceChase and OneOnOne this call has no target.
-			mainScoreBoard_Script.AddNormalScore(score);
+			// mainScoreBoard_Script is only looked up in Endless-style modes in Start
+			if(gameMode != "Challenge" && gameMode != "PoliceChase" && gameMode != "OneOnOne")
+				mainScoreBoard_Script.AddNormalScore(score);
 			calculateDistance();
 			//Check out the combo, if brake is applied , the overtake combo is reset, only for the Endlessmode 
 			if(brakeApplied && gameMode != "Challenge" && gameMode != "PoliceChase" && gameMode != "OneOnOne")
@@ -420,6 +420,8 @@ public class CarControl_MyScript : MonoBehaviour
 			currentSpeed = Mathf.Round(currentSpeed);
 			//Speed factor
 			speed_factor = (currentSpeed / topSpeed);
+			if(bonusMode)
+				calculateBonusCash();
 
 			playEngineSound();
 		}
@@ -532,7 +534,7 @@ public class CarControl_MyScript : MonoBehaviour
 	}
 	public virtual void playExplosionSound()
 	{
-		if(PlayerPrefs.GetInt("GameMusic", 1) == 1)
+		if(PlayerPrefs.GetInt("GameSound", 1) == 1)
 		{
 			// A new AudioSource is added on every explosion and is never removed here.
 			AudioSource explosionsndsrc = (AudioSource) gameObject.AddComponent(typeof(AudioSource));

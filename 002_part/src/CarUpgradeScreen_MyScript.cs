@@ -1047,6 +1047,14 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		confirmPopUp_Script.showPopUp(message, "BuyCar");
 	}
 
+	public virtual void sellCarClicked()
+	{
+		if (carpurchased)
+		{
+			confirmPopUp_Script.showPopUp(RuntimeServices.op_Addition(string.Empty, (object)setterAndGetter.getCarSellingPrice(selectedCar)), "SellCar");
+		}
+	}
+
 	/// <summary>
 	/// Adds the selling price, marks the car sold and triggers a rebuild through carUpdated.
 	/// </summary>

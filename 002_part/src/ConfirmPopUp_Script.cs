@@ -105,8 +105,8 @@ public class ConfirmPopUp_Script : MonoBehaviour {
 
 	
 	/// <summary>
-	/// Every branch ends in hidePopUp, so the type is cleared after one confirm and a second click
-	/// cannot repeat the purchase.
+	/// Every branch but a purchase that opens the BuyCash popup ends in hidePopUp, so the type is
+	/// cleared after one confirm and a second click cannot repeat the purchase.
 	/// </summary>
 	public virtual void yesButtonClicked (){
 		
@@ -119,7 +119,7 @@ public class ConfirmPopUp_Script : MonoBehaviour {
 		} else if (typeOfPopUp == "BuyCar") {
 			
 			carupgrade_script.carPurchaseConfirm();
-			
+			if (typeOfPopUp == "BuyCash") return;
 		} else if (typeOfPopUp == "BuyCash") {
 			
 			carupgrade_script.buyCashClicked();

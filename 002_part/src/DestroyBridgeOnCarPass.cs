@@ -25,6 +25,7 @@ public  class DestroyBridgeOnCarPass : MonoBehaviour  {
 		
 		if(camera_obj.transform.position.z > transform.position.z + 40){
 			this.gameObject.SetActive(false);
+			terrian_script.createNewTerrian();
 		}
 
 	}

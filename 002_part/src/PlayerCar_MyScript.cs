@@ -375,7 +375,7 @@ public void resumeButtonClicked() {
 	// the game stays frozen until it ends.
 	resumecount=3;	
 	Destroy(transparent_back_obj);
-	transparent_back.GetComponent<GUITexture>().enabled=false;
+	transparent_back_obj.GetComponent<GUITexture>().enabled=false;
 	RESUME_BASETIME=Time.realtimeSinceStartup;	
 	showPauseMenu=false;
 	pauseMenu_Obj.SetActive(false);

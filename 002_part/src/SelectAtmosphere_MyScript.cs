@@ -1,0 +1,6 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class SelectAtmosphere_MyScript : MonoBehaviour {
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+
+[Serializable]
+public class UpdateCarNumber : MonoBehaviour {
+
+	public virtual void updateNumber (string number){
+		GetComponent<Text>().text = number;
+	}
+}
