@@ -19,6 +19,8 @@ namespace Host {
 			Engine.Levels.AddRange(order);
 			Engine.Scenes["SelectLanguage"] = SelectLanguage;
 			Engine.Scenes["Loading"] = Loading;
+			Engine.Scenes["HomeScreen"] = PlayGame;
+			Engine.Scenes["PlayGame"] = PlayGame;
 		}
 
 		// --- helpers
