@@ -244,7 +244,7 @@ namespace StandIn {
 			object y = r.body.Current;
 			r.endOfFrame = y is WaitForEndOfFrame;
 			r.wakeTime = y is WaitForSeconds ? Time.time + ((WaitForSeconds)y).seconds : 0f;
-			r.wakeFrame = frameCount + 1;
+			r.wakeFrame = r.endOfFrame ? frameCount : frameCount + 1;
 			return true;
 		}
 

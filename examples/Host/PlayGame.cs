@@ -8,6 +8,9 @@ namespace Host {
 
 	public static partial class Scenes {
 
+		// created by no script of the game: the tests instantiate it
+		public static GameObject gameOverWindow;
+
 		static readonly string[] obstacleNames = { "RoadBlock", "Tier_Set1", "Tier_Set2", "Tree", "Border_Rods", "Center_Rods" };
 
 		static GameObject[] Pool(string name, int count, string tag, System.Action<GameObject, int> build) {
@@ -38,8 +41,8 @@ namespace Host {
 			control.engineSound = Add<AudioSource>("EngineSound", car);
 			control.fadeObject_script = fade;
 			control.explosionanim = Prefab("Explosion");
-			control.capturedanim = Prefab("Captured");
-			Add<DestroyAfterOneSecond>(control.capturedanim);
+			Add<DestroyAfterOneSecond>(control.explosionanim);
+			control.atmosphereName = PlayerPrefs.GetString("Atmosphere", "Day");
 			control.unityAds_Android_Paid = Prefab("UnityAdsAndroidPaid");
 			control.unityAds_Android_Free = Prefab("UnityAdsAndroidFree");
 			control.unityAds_IOS = Prefab("UnityAdsIOS");
@@ -172,6 +175,8 @@ namespace Host {
 			player.createTraffic_GO = traffic.gameObject;
 			Fill(player);
 			Add<PlayerCollider_MySript>("PlayerCollider", race);
+			gameOverWindow = Prefab("GameOverWindow");
+			Add<CreateNewGameOverWindow_Script>(gameOverWindow);
 
 			CreateObstacles_Script obstacles = Add<CreateObstacles_Script>("CreateObstacles", race, "CreateObstacles");
 			obstacles.obstacles_Prefabs = Pool("Obstacle", 40, null, (p, i) => { Add<Rigidbody>(p); Add<ObstacleScript>(p); Obj(obstacleNames[i % 6], p); });
