@@ -21,6 +21,7 @@ namespace Host {
 			Engine.Scenes["Loading"] = Loading;
 			Engine.Scenes["HomeScreen"] = PlayGame;
 			Engine.Scenes["PlayGame"] = PlayGame;
+			Engine.Scenes["CarUpgrade"] = CarUpgrade;
 		}
 
 		// --- helpers
