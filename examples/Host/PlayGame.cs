@@ -95,7 +95,10 @@ namespace Host {
 
 		static Text Label(string name, GameObject parent, string tag = null) { return Add<Text>(name, parent, tag); }
 
-		static void PlayGame() {
+		static void PlayGame() { Race(false); }
+
+		// The race; offline under the home overlay, online (PlayGame_Online) running from the start.
+		static GameObject Race(bool online) {
 			GameObject cam = Obj("MainCamera", null, "MainCamera");
 			Add<Camera>(cam);
 			Add<AudioSource>(cam);
@@ -106,7 +109,8 @@ namespace Host {
 			Obj("Zombie", null, "Zombie");
 
 			// the play canvas: score board, pause button and menus, result screens
-			GameObject canvas = Inactive(new GameObject("PlayCanvas", typeof(RectTransform)));
+			GameObject canvas = new GameObject("PlayCanvas", typeof(RectTransform));
+			canvas.SetActive(online);
 			canvas.tag = "Play_CanvasGO";
 			GameObject scoreBoard = Obj("ScoreBoard_GO", canvas, "ScoreBoard_GO");
 			Add<MainScoreBoard_MyScript>(Label("ScoreBoard", scoreBoard, "ScoreBoard").gameObject);
@@ -128,7 +132,8 @@ namespace Host {
 			Fill(police).gameObject.SetActive(false);
 
 			// the race, shown by the home overlay's StartGame
-			GameObject race = Inactive(Obj("Race"));
+			GameObject race = Obj("Race");
+			race.SetActive(online);
 			PlayerCar_MyScript player = Add<PlayerCar_MyScript>("Player", race, "Player");
 			Add<AudioSource>(player.gameObject);
 			string selected = PlayerPrefs.GetString("SelectedCar", "Shelby_GT500KR_Pro_Touring");
@@ -197,6 +202,7 @@ namespace Host {
 			right.rightBorder = Prefab("RightBorder");
 			Obj("rightBorder", right.rightBorder);
 
+			if (online) return race;
 			// the home overlay over the race
 			GameObject home = Obj("HomeScreen");
 			HomeScreenAnimation_Script animation = Add<HomeScreenAnimation_Script>(home);
@@ -217,6 +223,7 @@ namespace Host {
 			animation.soundScript = audio;
 			Fill(audio);
 			Fill(animation);
+			return race;
 		}
 	}
 }

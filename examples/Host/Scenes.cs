@@ -22,6 +22,8 @@ namespace Host {
 			Engine.Scenes["HomeScreen"] = PlayGame;
 			Engine.Scenes["PlayGame"] = PlayGame;
 			Engine.Scenes["CarUpgrade"] = CarUpgrade;
+			Engine.Scenes["SelectGameType"] = SelectGameType;
+			Engine.Scenes["PlayGame_Online"] = PlayGameOnline;
 		}
 
 		// --- helpers
