@@ -181,7 +181,7 @@ namespace StandIn {
 				if (t == typeof(Transform)) return;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly) continue;
+					if (f.IsInitOnly) continue;
 					f.SetValue(to, Remap(f.GetValue(from), map));
 				}
 			}
