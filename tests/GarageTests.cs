@@ -70,7 +70,7 @@ public class GarageTests : HostTest {
 	}
 
 	[Fact]
-	public void SellingPaysTheSellingPriceAndTheFreeCarStaysOwned() {
+	public void SellingPaysTheSellingPriceAndTheFreeCarIsNotForSale() {
 		PlayerPrefs.SetInt("Renault_ClioSport_V6_purchased", 1);
 		Open("Renault_ClioSport_V6", 0);
 		Run("press Garage sellCarClicked");
@@ -82,8 +82,8 @@ public class GarageTests : HostTest {
 		Run("press Garage sellCarClicked");
 		Assert.False(Active("PopUpPanel"));
 
-		Run("press Garage prevCarButtonClicked", "frames 1", "press Garage sellCarClicked", "press PopUp yesButtonClicked", "frames 1");
-		Assert.Equal(7500, PlayerPrefs.GetInt("TotalCoins", 0));
+		Run("press Garage prevCarButtonClicked", "frames 1", "press Garage sellCarClicked");
+		Assert.False(Active("PopUpPanel"));
 		Assert.True(Garage().carpurchased);
 	}
 
@@ -118,7 +118,7 @@ public class GarageTests : HostTest {
 	[Fact]
 	public void WheelTilesSetOpenWheelsAndSellLockedOnesPerCar() {
 		Open(null, 5000);
-		Run("press Garage setWheel2", "frames 1");
+		Run("press Garage wheelTabClicked", "press Garage setWheel2", "frames 1");
 		GameObject[] wheels = Engine.SceneObjects().Where(g => g.name == "Wheel2(Clone)").ToArray();
 		Assert.Equal(4, wheels.Length);
 		Assert.Equal(new[] { "CarTier_FR", "CarTier_RL", "CarTier_RR", "CarTier_FL" }, wheels.Select(w => w.tag));
@@ -145,7 +145,7 @@ public class GarageTests : HostTest {
 	[Fact]
 	public void PaintTilesPaintTheModelsSlot() {
 		Open(null, 5000);
-		Run("press Garage setColor5", "frames 1");
+		Run("press Garage paintTabClicked", "press Garage setColor5", "frames 1");
 		Material[] slots = Engine.Find("Body").GetComponent<Renderer>().materials;
 		Assert.Equal("Paint5", slots[0].name);
 		Assert.Equal("Trim5", slots[1].name);

@@ -10,6 +10,11 @@ public class RaceTests : HostTest {
 
 	static CarControl_MyScript Car() { return CarControl_MyScript.carControl_Instance; }
 
+	// a crash into a traffic car that is on the road (the hidden pool cars get no collision)
+	static GameObject Traffic() { return GameObject.FindGameObjectsWithTag("Traffic")[0]; }
+
+	static string Crash() { return "collide PlayerCar(Clone) " + Traffic().name; }
+
 	[Fact]
 	public void CountdownStartsTheRaceAndTheScoreBoardAddsDistanceOvertakesAndBlasts() {
 		StartRace(40);
@@ -108,18 +113,20 @@ public class RaceTests : HostTest {
 		PlayerPrefs.SetString("DoubleCash", "true");
 		PlayerPrefs.SetInt("GameMusic", 0);
 		PlayerPrefs.SetInt("TotalCoins", 500);
+		PlayerPrefs.SetString("Atmosphere", "Rain");
 		Run("platform Android");
 		StartRace(250);
-		Run("press PlayerCar(Clone) addPowerUpBlastScore", "collide PlayerCar(Clone) Traffic1(Clone)");
+		float trafficZ = Traffic().transform.position.z;
+		Run("press PlayerCar(Clone) addPowerUpBlastScore", Crash());
 		Assert.Contains("[audio] PlayerCar(Clone) plays PlayerCar.explosionsound", events);
 		Assert.True(Car().GetComponent<Rigidbody>().isKinematic);
-		Assert.NotNull(Engine.Find("Explosion(Clone)"));
+		Assert.Equal(trafficZ, Engine.Find("Explosion(Clone)").transform.position.z);
 		Run("frames 10");
 		Assert.False(Engine.Find("GameOver").activeSelf);
 		Run("frames 5");
 		int score = Script<MainScoreBoard_MyScript>("ScoreBoard").getTotalScore();
 		Assert.True(Engine.Find("GameOver").activeSelf);
-		Assert.Equal(score, PlayerPrefs.GetInt("Endless_2_Day_Highscore", 0));
+		Assert.Equal(score, PlayerPrefs.GetInt("Endless_2_Rain_Highscore", 0));
 		Assert.Equal(500 + 2 * (score / 10), PlayerPrefs.GetInt("TotalCoins", 0));
 		Assert.Equal("QUIT", Script<GameOver_ScoreBoard>("GameOver").quit_text.text);
 		Assert.NotNull(Engine.Find("AndroidShareImageAndText(Clone)"));
@@ -127,13 +134,13 @@ public class RaceTests : HostTest {
 		Run("frames 40");
 		Assert.Null(Engine.Find("Explosion(Clone)"));
 
-		PlayerPrefs.SetInt("Endless_2_Day_Highscore", 100000);
+		PlayerPrefs.SetInt("Endless_2_Rain_Highscore", 100000);
 		PlayerPrefs.SetInt("GameSound", 0);
 		events.Clear();
 		StartRace(250);
-		Run("collide PlayerCar(Clone) Traffic1(Clone)", "frames 15");
+		Run(Crash(), "frames 15");
 		Assert.DoesNotContain(events, e => e.StartsWith("[audio] PlayerCar(Clone)"));
-		Assert.Equal(100000, PlayerPrefs.GetInt("Endless_2_Day_Highscore", 0));
+		Assert.Equal(100000, PlayerPrefs.GetInt("Endless_2_Rain_Highscore", 0));
 		Assert.Equal("100000", Script<GameOver_ScoreBoard>("GameOver").highscore_text.text);
 	}
 
@@ -179,9 +186,11 @@ public class RaceTests : HostTest {
 		Assert.Equal(4000, PlayerPrefs.GetInt("TotalCoins", 0));
 
 		PlayerPrefs.SetString("SelectedCar", "BMW_M6");
+		PlayerPrefs.SetString("DefaultLanguage", "ES");
 		StartRace(10);
 		Run("press PlayerCar(Clone) setOneOnOneEnded true", "frames 80");
 		Assert.Equal("21", Script<OneOnOne_Script>("OneOnOneResult").carnumber_text.text);
+		Assert.Equal("HAS GANADO !!!", Script<OneOnOne_Script>("OneOnOneResult").result_text.text);
 		Assert.Equal(5000, PlayerPrefs.GetInt("TotalCoins", 0));
 	}
 
@@ -189,13 +198,13 @@ public class RaceTests : HostTest {
 	public void TheScreenshotButtonSharesOnAndroidAndSavesOnIOS() {
 		Run("platform Android");
 		StartRace(250);
-		Run("collide PlayerCar(Clone) Traffic1(Clone)", "frames 15", "click 1800 1000");
+		Run(Crash(), "frames 15", "click 1800 1000");
 		Assert.Contains("[device] toast: Capturing Screenshot, Please wait....", events);
 		Assert.Contains("[device] Android share sheet: screenshot of 1920x1080", events);
 
 		Run("platform IPhonePlayer");
 		StartRace(250);
-		Run("collide PlayerCar(Clone) Traffic1(Clone)", "frames 15", "click 1800 1000");
+		Run(Crash(), "frames 15", "click 1800 1000");
 		Assert.Contains("[device] iOS message: Success: Image Successfully saved to Camera Roll", events);
 		Assert.Contains("[device] iOS share sheet: I Challenge you to beat my New HighScore. with image 1920x1080", events);
 	}

@@ -237,6 +237,7 @@ public class CarControl_MyScript : MonoBehaviour
 		//Check out the gameMode. Default is endless
 		gameMode = PlayerPrefs.GetString("GameMode", "Endless");
 		gameType = PlayerPrefs.GetString("GameType", "Offline");
+		atmosphereName = PlayerPrefs.GetString("Atmosphere", "Day");
 		camera_Obj = GameObject.FindGameObjectWithTag("MainCamera");
 		//get the rigidbody2D component
 		playerCar_RigidBody = gameObject.GetComponent<Rigidbody>();

@@ -1049,7 +1049,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 
 	public virtual void sellCarClicked()
 	{
-		if (carpurchased)
+		if (carpurchased && selectedCar != freeCarName)
 		{
 			confirmPopUp_Script.showPopUp(RuntimeServices.op_Addition(string.Empty, (object)setterAndGetter.getCarSellingPrice(selectedCar)), "SellCar");
 		}

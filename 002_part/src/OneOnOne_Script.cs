@@ -11,11 +11,11 @@ public class OneOnOne_Script : MonoBehaviour {
 	public void GetAndShowResult(bool leading,int carnum) {
 		carnumber_text.text=string.Empty+carnum;
 		if(leading) {
-			result_text.text="YOU WIN !!!";
+			result_text.text=Language.Get("YOU_WIN")+" !!!";
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins",0)+PlayerPrefs.GetInt("BetAmount",0));
 		}
 		else {
-			result_text.text="YOU LOSE !!!";
+			result_text.text=Language.Get("YOU_LOSE")+" !!!";
 			CarControl_MyScript.carControl_Instance.playercar_Script.deduceBetCoins();
 		}
 		gameover_totalgamecoins.text=PlayerPrefs.GetInt("TotalCoins",0)+" ";

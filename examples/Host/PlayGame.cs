@@ -42,7 +42,6 @@ namespace Host {
 			control.fadeObject_script = fade;
 			control.explosionanim = Prefab("Explosion");
 			Add<DestroyAfterOneSecond>(control.explosionanim);
-			control.atmosphereName = PlayerPrefs.GetString("Atmosphere", "Day");
 			control.unityAds_Android_Paid = Prefab("UnityAdsAndroidPaid");
 			control.unityAds_Android_Free = Prefab("UnityAdsAndroidFree");
 			control.unityAds_IOS = Prefab("UnityAdsIOS");
