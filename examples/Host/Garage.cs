@@ -72,19 +72,29 @@ namespace Host {
 			popUp.carUpgrade_GO = garage.gameObject;
 			garage.PopUp_GO = popUp.gameObject;
 
-			CarUpgrade_Methods upgrade = Add<CarUpgrade_Methods>("UpgradeButtons", ui);
+			Tie(popUp, "yesButtonClicked", popUp.popUp);
+			Tie(popUp, "noButtonClicked", popUp.popUp);
+
+			// the three button panels sit under the object the garage hides for an unowned car; only
+			// the upgrade panel shows at first
+			garage.upgrade_GameObjects = Obj("UpgradePanel", ui);
+			CarUpgrade_Methods upgrade = Add<CarUpgrade_Methods>("UpgradeButtons", garage.upgrade_GameObjects);
 			upgrade.carupgrade_script = garage;
 			garage.upgradeButtonsObject = popUp.upgrade_GO = upgrade.gameObject;
-			CarWheelUpgrade_Methods wheels = Add<CarWheelUpgrade_Methods>("WheelButtons", ui);
+			CarWheelUpgrade_Methods wheels = Add<CarWheelUpgrade_Methods>("WheelButtons", garage.upgrade_GameObjects);
 			wheels.carupgrade_script = garage;
 			wheels.wheelLocks = Marks("WheelLock", wheels.gameObject);
 			wheels.wheelSelected = Marks("WheelMark", wheels.gameObject);
-			garage.wheelButtonsObject = popUp.wheels_GO = wheels.gameObject;
-			CarPaintUpgrade_Methods paint = Add<CarPaintUpgrade_Methods>("PaintButtons", ui);
+			garage.wheelButtonsObject = popUp.wheels_GO = Inactive(wheels.gameObject);
+			CarPaintUpgrade_Methods paint = Add<CarPaintUpgrade_Methods>("PaintButtons", garage.upgrade_GameObjects);
 			paint.carupgrade_script = garage;
 			paint.paintLocks = Marks("PaintLock", paint.gameObject);
 			paint.paintSelected = Marks("PaintMark", paint.gameObject);
-			garage.paintButtonsObject = popUp.paint_GO = paint.gameObject;
+			garage.paintButtonsObject = popUp.paint_GO = Inactive(paint.gameObject);
+			for (int i = 1; i <= 9; i++) {
+				Tie(garage, "setWheel" + i, wheels.gameObject);
+				Tie(garage, "setColor" + i, paint.gameObject);
+			}
 
 			garage.toastMessage = Obj("Toast", ui);
 			Add<GUIText>(garage.toastMessage);
@@ -102,13 +112,16 @@ namespace Host {
 			garage.speedupgrade_button = Add<Button>("SpeedButton", upgrade.gameObject);
 			garage.handupgrade_button = Add<Button>("HandlingButton", upgrade.gameObject);
 			garage.brakeupgrade_button = Add<Button>("BrakeButton", upgrade.gameObject);
+			Tie(upgrade, "accelerationUpgradeClicked", garage.accelupgrade_button.gameObject);
+			Tie(upgrade, "speedUpgradeClicked", garage.speedupgrade_button.gameObject);
+			Tie(upgrade, "handlingUpgradeClicked", garage.handupgrade_button.gameObject);
+			Tie(upgrade, "brakeUpgradeClicked", garage.brakeupgrade_button.gameObject);
 			garage.carprice = PricePanel("Car", ui);
 			garage.carprice_obj = garage.carprice.transform.parent.gameObject;
 			garage.lockcar_img = Obj("Lock", ui);
 			garage.ramp_neon = Obj("Ramp");
 			Add<Renderer>(garage.ramp_neon);
 			garage.inputfieldtext = Label("PlateInput", ui);
-			garage.upgrade_GameObjects = Obj("UpgradePanel", ui);
 			garage.playButton_Obj = Obj("PlayButton", ui);
 			garage.totalCoins_Text = Label("TotalCoins", ui);
 			garage.freeBike_GO = Inactive(Obj("FreeBike", ui));
@@ -127,6 +140,8 @@ namespace Host {
 			garage.PaintTab_Text = garage.paintTabButton.GetComponentInChildren(typeof(Text)) as Text;
 			garage.nextButton_GO = Add<Button>("NextButton", ui);
 			garage.prevButton_GO = Add<Button>("PrevButton", ui);
+			Tie(garage, "nextCarButtonClicked", garage.nextButton_GO.gameObject);
+			Tie(garage, "prevCarButtonClicked", garage.prevButton_GO.gameObject);
 			garage.RateUsPopUp_Android = Prefab("RateUsAndroid");
 			garage.RateUsPopUp_IOS = Prefab("RateUsIOS");
 			garage.InterstitalAd = Prefab("InterstitialAdAndroid");

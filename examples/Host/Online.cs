@@ -30,6 +30,10 @@ namespace Host {
 			bet.twofivethousand_Btn = Add<Button>("Bet2500", bet.gameObject);
 			bet.onethousand_Btn = Add<Button>("Bet1000", bet.gameObject);
 			bet.tenthousand_Btn.interactable = bet.fivethousand_Btn.interactable = bet.twofivethousand_Btn.interactable = bet.onethousand_Btn.interactable = false;
+			Tie(bet, "tenthousandBetClicked", bet.tenthousand_Btn.gameObject);
+			Tie(bet, "fivethousandBetClicked", bet.fivethousand_Btn.gameObject);
+			Tie(bet, "twofivethousandBetClicked", bet.twofivethousand_Btn.gameObject);
+			Tie(bet, "onethousandBetClicked", bet.onethousand_Btn.gameObject);
 		}
 
 		static void PlayGameOnline() {

@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Threading;
 using StandIn;
 using UnityEngine;
+using UnityEngine.UI;
 using Object = UnityEngine.Object;
 
 namespace Host {
@@ -40,12 +41,25 @@ namespace Host {
 			return go;
 		}
 
+		// Unity delivers no tap, typing or collision to an object that is not active in the hierarchy.
+		static GameObject Reachable(string name) {
+			GameObject go = Named(name);
+			if (go == null || go.activeInHierarchy) return go;
+			Engine.Print("[host] " + name + " is not active");
+			return null;
+		}
+
 		public static void Run(string line) {
 			string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 			try {
 				switch (w[0]) {
 				case "frames": Engine.Frames(int.Parse(w[1])); break;
 				case "press": Press(w); break;
+				case "type": {
+					GameObject go = Reachable(w[1]);
+					if (go != null) go.GetComponent<Text>().text = line.Trim().Substring(w[0].Length).TrimStart().Substring(w[1].Length).TrimStart();
+					break;
+				}
 				case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), w[1])); Engine.Frame(); break;
 				case "axis": Engine.Axis(w[1], Number(w[2])); break;
 				case "touch":
@@ -55,7 +69,7 @@ namespace Host {
 				case "click": Engine.Click(Number(w[1]), Number(w[2])); Engine.Frame(); break;
 				case "collide":
 				case "trigger": {
-					GameObject a = Named(w[1]), b = Named(w[2]);
+					GameObject a = Reachable(w[1]), b = Reachable(w[2]);
 					if (a == null || b == null) break;
 					if (w[0] == "collide") Engine.Collide(a, b); else Engine.Trigger(a, b);
 					break;
@@ -84,8 +98,14 @@ namespace Host {
 
 		// A UI button: the public method of that object's script, arguments converted to its parameter types.
 		static void Press(string[] w) {
-			GameObject go = Named(w[1]);
+			GameObject go = Reachable(w[1]);
 			if (go == null) return;
+			GameObject button;
+			if (Scenes.Buttons.TryGetValue(w[1] + " " + w[2], out button) && button != null
+				&& (!button.activeInHierarchy || (button.GetComponent<Button>() != null && !button.GetComponent<Button>().interactable))) {
+				Engine.Print("[host] " + w[1] + " " + w[2] + ": its button " + button.name + " can't be tapped now");
+				return;
+			}
 			int count = w.Length - 3;
 			foreach (MonoBehaviour b in Scripts(go)) {
 				foreach (MethodInfo m in b.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)) {

@@ -1,6 +1,7 @@
 // The scenes the game's files name, built from blank placeholders: each holds the first commit's scripts
 // wired as their fields and lookups require (tags, Inspector fields, prefabs).
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using StandIn;
 using UnityEngine;
@@ -27,6 +28,12 @@ namespace Host {
 		}
 
 		// --- helpers
+
+		// "OBJECT METHOD" -> the button the scene ties to that script method; press refuses it while
+		// that button is hidden or not interactable.
+		public static readonly Dictionary<string, GameObject> Buttons = new Dictionary<string, GameObject>();
+
+		static void Tie(Component script, string method, GameObject button) { Buttons[script.name + " " + method] = button; }
 
 		public static GameObject Obj(string name, GameObject parent = null, string tag = null) {
 			GameObject go = new GameObject(name);
