@@ -52,19 +52,19 @@ public class GarageTests : HostTest {
 	[Fact]
 	public void BuyingTakesThePriceOrOpensTheBuyCashPopUp() {
 		Open("Renault_ClioSport_V6", 15000);
-		Run("press Garage carPurchaseClicked");
+		Run("click 900 300");
 		Assert.Equal("Buy this car for 10000 coins?", Message());
 		Run("press PopUp yesButtonClicked", "frames 1");
 		Assert.Equal(5000, PlayerPrefs.GetInt("TotalCoins", 0));
 		Assert.True(Garage().carpurchased && Active("PlayButton"));
 
 		Open("Nissan_GTR", 100);
-		Run("press Garage carPurchaseClicked", "press PopUp yesButtonClicked");
+		Run("click 900 300", "press PopUp yesButtonClicked");
 		Assert.True(Active("PopUpPanel"));
 		Assert.Equal("BUY CASH", TextOf("PopUpTitle"));
 		Run("press PopUp yesButtonClicked");
 		Assert.DoesNotContain("[engine] LoadLevel Loading", events);
-		Run("press Garage carPurchaseClicked", "press PopUp yesButtonClicked", "platform Android", "press PopUp yesButtonClicked");
+		Run("click 900 300", "press PopUp yesButtonClicked", "platform Android", "press PopUp yesButtonClicked");
 		Assert.Equal("BillingImplementationExample", PlayerPrefs.GetString("LoadLevel", ""));
 		Assert.False(Garage().carpurchased);
 	}
@@ -106,8 +106,9 @@ public class GarageTests : HostTest {
 		Run("frames 80");
 		Assert.False(Script<GUIText>("Toast").enabled);
 
+		Run("press UpgradeButtons speedUpgradeClicked");
 		PlayerPrefs.SetInt("Shelby_GT500KR_Pro_Touring_speed", 5);
-		Run("press UpgradeButtons speedUpgradeConfirm", "frames 1");
+		Run("press PopUp yesButtonClicked", "frames 1");
 		Assert.Equal(5, PlayerPrefs.GetInt("Shelby_GT500KR_Pro_Touring_speed", 0));
 		Assert.True(Script<GUIText>("Toast").enabled);
 		Assert.Equal(750, PlayerPrefs.GetInt("TotalCoins", 0));
@@ -176,7 +177,7 @@ public class GarageTests : HostTest {
 	[Fact]
 	public void TabsSwitchOnlyForAnOwnedCarAndCloseThePopUp() {
 		Open();
-		Run("press Garage carPurchaseClicked", "press Garage paintTabClicked");
+		Run("press UpgradeButtons accelerationUpgradeClicked", "press Garage paintTabClicked");
 		Assert.False(Active("PopUpPanel"));
 		Assert.True(Active("PaintButtons") && !Active("UpgradeButtons") && !Active("WheelButtons"));
 		Assert.Same(Garage().selected_img, Script<Image>("PaintTab").sprite);

@@ -19,7 +19,7 @@ public class OnlineTests : HostTest {
 		string share = events.Single(e => e.StartsWith("[device] Android share intent: Lane Racer | Race me on the highway!"));
 		Assert.Contains("https://store.example/android/app-racer", share);
 		Assert.Contains("https://store.example/amazon/app-racer", share);
-		Run("platform IPhonePlayer", "press Invite shareButtonClicked", "load SelectGameType", "press Invite closeButtonClicked");
+		Run("load SelectGameType", "platform IPhonePlayer", "press Invite shareButtonClicked", "load SelectGameType", "press Invite closeButtonClicked");
 		Assert.Contains(events, e => e.StartsWith("[device] iOS share sheet: Lane Racer, Race me on the highway!") && e.Contains("https://store.example/ios/app-racer"));
 		Assert.False(Active("InvitePopup"));
 		Assert.Equal("INVITE A FRIEND", TextOf("InviteTitle"));

@@ -59,10 +59,12 @@ public class PlayGameTests : HostTest {
 		Assert.Same(audio.sound_disable, audio.sound_Image.sprite);
 		Assert.Same(audio.music_disable, audio.music_Image.sprite);
 
-		Run("press HomeScreen unmuteMusic", "press HomeScreen unmuteCarSound");
+		audio.unmuteMusic();
+		audio.unmuteCarSound();
 		Assert.True(audio.musicSource.mute && audio.carSoundSource.mute);
 
-		Run("press HomeScreen soundButtonClicked", "press HomeScreen musicButtonClicked", "press HomeScreen muteMusic");
+		Run("press HomeScreen soundButtonClicked", "press HomeScreen musicButtonClicked");
+		audio.muteMusic();
 		Assert.False(audio.carSoundSource.mute);
 		Assert.True(audio.musicSource.mute);
 		Assert.Equal(1, PlayerPrefs.GetInt("GameMusic", 0));

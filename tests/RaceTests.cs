@@ -81,7 +81,8 @@ public class RaceTests : HostTest {
 		Assert.Equal(1f, Time.timeScale);
 		Run("frames 2");
 		Assert.True(Engine.Find("Race").activeSelf);
-		Run("press Player menuButtonClicked");
+		PlayerPrefs.SetInt("RestartGame", 1);
+		Run("frames 250", "press Player pauseButtonClicked", "press Player menuButtonClicked");
 		Assert.Equal(0, PlayerPrefs.GetInt("RestartGame", 1));
 	}
 
@@ -96,7 +97,7 @@ public class RaceTests : HostTest {
 		Assert.Single(GameObject.FindGameObjectsWithTag("GameMusic"));
 		Assert.Equal("MainCamera", Engine.Find("RainStormPrefab(Clone)").transform.parent.name);
 		Assert.NotNull(Engine.Find("SirenPrefab(Clone)"));
-		Run("press Player checkAndCreateGameMusic");
+		Script<PlayerCar_MyScript>("Player").checkAndCreateGameMusic();
 		Assert.Single(GameObject.FindGameObjectsWithTag("GameMusic"));
 
 		PlayerPrefs.SetString("Atmosphere", "Desert");
@@ -153,12 +154,16 @@ public class RaceTests : HostTest {
 		PoliceChase_Screen screen = Script<PoliceChase_Screen>("PoliceChaseResult");
 		Assert.Equal("1500", screen.PoliceChase_cash.text);
 		Assert.False(screen.doublecash_GO.activeSelf);
-
-		Run("platform Android", "frames 1", "press PoliceChaseResult buyCashClicked");
-		Assert.Equal("BillingImplementationExample", PlayerPrefs.GetString("LoadLevel", ""));
 		Run("press PoliceChaseResult menuButtonClicked");
 		Assert.Equal("CarUpgrade", PlayerPrefs.GetString("LoadLevel", ""));
 		Assert.NotNull(Engine.Find("MenuMusicPrefab(Clone)"));
+
+		PlayerPrefs.SetString("DoubleCash", "false");
+		Run("frames 2");
+		StartRace(10);
+		Run("press Player showPoliceChase_GO 1", "platform Android", "frames 1", "press PoliceChaseResult buyCashClicked");
+		Assert.Equal(1750, PlayerPrefs.GetInt("TotalCoins", 0));
+		Assert.Equal("BillingImplementationExample", PlayerPrefs.GetString("LoadLevel", ""));
 	}
 
 	[Fact]

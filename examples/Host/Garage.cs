@@ -95,6 +95,10 @@ namespace Host {
 				Tie(garage, "setWheel" + i, wheels.gameObject);
 				Tie(garage, "setColor" + i, paint.gameObject);
 			}
+			for (int i = 3; i <= 8; i++) {
+				Tie(wheels, "wheel" + i + "Clicked", wheels.gameObject);
+				Tie(paint, "paint" + i + "Clicked", paint.gameObject);
+			}
 
 			garage.toastMessage = Obj("Toast", ui);
 			Add<GUIText>(garage.toastMessage);
@@ -132,12 +136,16 @@ namespace Host {
 			Add<GUIText>(garage.sellCar_Text);
 			garage.sellCar_Back = Obj("SellCarBack", ui);
 			Add<GUITexture>(garage.sellCar_Back);
+			Tie(garage, "sellCarClicked", garage.sellCar_Back);
 			garage.updagradeTabButton = Tab("UpgradeTab", ui);
 			garage.wheelsTabButton = Tab("WheelsTab", ui);
 			garage.paintTabButton = Tab("PaintTab", ui);
 			garage.UpgradeTab_Text = garage.updagradeTabButton.GetComponentInChildren(typeof(Text)) as Text;
 			garage.WheelsTab_Text = garage.wheelsTabButton.GetComponentInChildren(typeof(Text)) as Text;
 			garage.PaintTab_Text = garage.paintTabButton.GetComponentInChildren(typeof(Text)) as Text;
+			Tie(garage, "upgradeTabClicked", garage.updagradeTabButton);
+			Tie(garage, "wheelTabClicked", garage.wheelsTabButton);
+			Tie(garage, "paintTabClicked", garage.paintTabButton);
 			garage.nextButton_GO = Add<Button>("NextButton", ui);
 			garage.prevButton_GO = Add<Button>("PrevButton", ui);
 			Tie(garage, "nextCarButtonClicked", garage.nextButton_GO.gameObject);

@@ -15,6 +15,8 @@ namespace Host {
 			invite.popup_GO = Obj("InvitePopup", invite.gameObject);
 			invite.title = Label("InviteTitle", invite.popup_GO);
 			invite.message = Label("InviteMessage", invite.popup_GO);
+			Tie(invite, "shareButtonClicked", invite.popup_GO);
+			Tie(invite, "closeButtonClicked", invite.popup_GO);
 
 			SelectHostOptions_Script host = Add<SelectHostOptions_Script>("HostOptions");
 			host.multiplayer_GO = Obj("MultiPlayer", null, "MultiPlayer_GO");
@@ -34,6 +36,7 @@ namespace Host {
 			Tie(bet, "fivethousandBetClicked", bet.fivethousand_Btn.gameObject);
 			Tie(bet, "twofivethousandBetClicked", bet.twofivethousand_Btn.gameObject);
 			Tie(bet, "onethousandBetClicked", bet.onethousand_Btn.gameObject);
+			Tie(bet, "backButtonClicked", bet.gameObject);
 		}
 
 		static void PlayGameOnline() {

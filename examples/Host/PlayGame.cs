@@ -128,6 +128,10 @@ namespace Host {
 			PoliceChase_Screen police = Add<PoliceChase_Screen>("PoliceChaseResult", canvas);
 			police.menu_music = Prefab("MenuMusicPrefab");
 			police.menu_music.tag = "MenuMusic";
+			police.doublecash_GO = Obj("DoubleCash", police.gameObject);
+			Tie(police, "menuButtonClicked", police.gameObject);
+			Tie(police, "restartButtonClicked", police.gameObject);
+			Tie(police, "buyCashClicked", police.doublecash_GO);
 			Fill(police).gameObject.SetActive(false);
 
 			// the race, shown by the home overlay's StartGame
@@ -178,6 +182,17 @@ namespace Host {
 			traffic.trafficCars_Prefabs = Pool("Traffic", 40, "Traffic", (p, i) => { Add<Rigidbody>(p); Add<TrafficScript>(p); });
 			player.createTraffic_GO = traffic.gameObject;
 			Fill(player);
+			Tie(player, "pauseButtonClicked", player.pauseBtn_GO);
+			Tie(player, "optionsButtonClicked", player.pauseMenu_Obj);
+			Tie(player, "resumeButtonClicked", player.pauseMenu_Obj, player.optionsMenu_Obj);
+			// the result screens' restart and quit buttons call the player's methods
+			foreach (string method in new[] { "restartButtonClicked", "menuButtonClicked" })
+				Tie(player, method, player.pauseMenu_Obj, gameOver.gameObject, challenge.gameObject, oneOnOne.gameObject);
+			// the entries no script of the game calls
+			Tie(player, "showPoliceChase_GO");
+			Tie(player, "showChallenge_GO");
+			foreach (string method in new[] { "setOneOnOneEnded", "resetCarPosition", "addPowerUpBlastScore" })
+				Tie(player.car_prefab.name + "(Clone)", method);
 			Add<PlayerCollider_MySript>("PlayerCollider", race);
 			gameOverWindow = Prefab("GameOverWindow");
 			Add<CreateNewGameOverWindow_Script>(gameOverWindow);
@@ -222,6 +237,10 @@ namespace Host {
 			animation.soundScript = audio;
 			Fill(audio);
 			Fill(animation);
+			foreach (string method in new[] { "StartGame", "moreGamesButtonClicked", "facebookButtonClicked", "twitterButtonClicked", "googleButtonClicked", "rateButtonClicked" })
+				Tie(animation, method, home);
+			Tie(audio, "soundButtonClicked", audio.sound_Image.gameObject);
+			Tie(audio, "musicButtonClicked", audio.music_Image.gameObject);
 			return race;
 		}
 	}

@@ -100,10 +100,13 @@ namespace Host {
 		static void Press(string[] w) {
 			GameObject go = Reachable(w[1]);
 			if (go == null) return;
-			GameObject button;
-			if (Scenes.Buttons.TryGetValue(w[1] + " " + w[2], out button) && button != null
-				&& (!button.activeInHierarchy || (button.GetComponent<Button>() != null && !button.GetComponent<Button>().interactable))) {
-				Engine.Print("[host] " + w[1] + " " + w[2] + ": its button " + button.name + " can't be tapped now");
+			GameObject[] buttons;
+			if (!Scenes.Buttons.TryGetValue(w[1] + " " + w[2], out buttons)) {
+				Engine.Print("[host] " + w[1] + " " + w[2] + ": no button of the scene calls it");
+				return;
+			}
+			if (buttons.Length > 0 && !Array.Exists(buttons, Shown)) {
+				Engine.Print("[host] " + w[1] + " " + w[2] + ": its button" + (buttons.Length > 1 ? "s " : " ") + string.Join(" / ", Array.ConvertAll(buttons, b => b.name)) + " can't be tapped now");
 				return;
 			}
 			int count = w.Length - 3;
@@ -122,6 +125,12 @@ namespace Host {
 				}
 			}
 			Engine.Print("[host] " + w[1] + " has no public method " + w[2] + " taking " + count + " argument(s)");
+		}
+
+		// A button is shown when it is active, not scaled to nothing and, if it is a Button, interactable.
+		static bool Shown(GameObject button) {
+			return button != null && button.activeInHierarchy && !button.transform.localScale.Equals(Vector3.zero)
+				&& (button.GetComponent<Button>() == null || button.GetComponent<Button>().interactable);
 		}
 
 		static IEnumerable<MonoBehaviour> Scripts(GameObject go) {

@@ -29,11 +29,14 @@ namespace Host {
 
 		// --- helpers
 
-		// "OBJECT METHOD" -> the button the scene ties to that script method; press refuses it while
-		// that button is hidden or not interactable.
-		public static readonly Dictionary<string, GameObject> Buttons = new Dictionary<string, GameObject>();
+		// "OBJECT METHOD" -> the buttons the scene ties to that script method; press reaches only these,
+		// and refuses one while none of its buttons is shown. A tie with no button is an entry that no
+		// script of the game calls (README lists them).
+		public static readonly Dictionary<string, GameObject[]> Buttons = new Dictionary<string, GameObject[]>();
 
-		static void Tie(Component script, string method, GameObject button) { Buttons[script.name + " " + method] = button; }
+		static void Tie(Component script, string method, params GameObject[] buttons) { Tie(script.name, method, buttons); }
+
+		static void Tie(string name, string method, params GameObject[] buttons) { Buttons[name + " " + method] = buttons; }
 
 		public static GameObject Obj(string name, GameObject parent = null, string tag = null) {
 			GameObject go = new GameObject(name);
@@ -85,6 +88,7 @@ namespace Host {
 			SelectLanguage_Script screen = Add<SelectLanguage_Script>("LanguageScreen");
 			screen.title = Add<Text>("Title", screen.gameObject);
 			Fill(screen);
+			Tie(screen, "languageSelected", screen.gameObject);
 		}
 
 		static void Loading() {
