@@ -286,14 +286,19 @@ namespace StandIn {
 
 		public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
+		// Unity starts a script that has become active before its first Update, so before any tap can reach it.
+		public static void StartScripts() {
+			foreach (MonoBehaviour b in Behaviours())
+				if (Live(b) && !b.started) { b.started = true; Send(b, "Start"); }
+		}
+
 		public static void Frame() {
 			frameCount++;
 			Time.realtimeSinceStartup += Step;
 			float dt = Step * Time.timeScale;
 			Time.time += dt;
 			Time.timeSinceLevelLoad += dt;
-			foreach (MonoBehaviour b in Behaviours())
-				if (Live(b) && !b.started) { b.started = true; Send(b, "Start"); }
+			StartScripts();
 			fixedTime += dt;
 			while (fixedTime >= Step - 1e-6) {
 				fixedTime -= Step;

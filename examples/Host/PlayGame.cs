@@ -143,6 +143,8 @@ namespace Host {
 			player.car_prefab = PlayerCarPrefab(selected == "Vintage_Bike" || selected == "Sports_Bike", setter, fade);
 			player.camera_Obj = cam;
 			player.pauseBtn_GO = Obj("PauseButton", canvas, "PauseButton");
+			// scaled to nothing in the scene: the countdown's GO shows it
+			player.pauseBtn_GO.transform.localScale = Vector3.zero;
 			player.scoreText = Label("ScoreLabel", scoreBoard);
 			player.score_GO = scoreBoard;
 			player.speedCash_GO = speedCash;

@@ -52,6 +52,7 @@ namespace Host {
 		public static void Run(string line) {
 			string[] w = line.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
 			try {
+				if (w[0] == "press" || w[0] == "type" || w[0] == "collide" || w[0] == "trigger") Engine.StartScripts();
 				switch (w[0]) {
 				case "frames": Engine.Frames(int.Parse(w[1])); break;
 				case "press": Press(w); break;
