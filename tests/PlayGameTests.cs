@@ -68,6 +68,11 @@ public class PlayGameTests : HostTest {
 		Assert.False(audio.carSoundSource.mute);
 		Assert.True(audio.musicSource.mute);
 		Assert.Equal(1, PlayerPrefs.GetInt("GameMusic", 0));
+
+		// both turned off, then the game is launched again
+		Run("press HomeScreen soundButtonClicked", "press HomeScreen musicButtonClicked", "load PlayGame");
+		audio = Script<EnableAndDisableAudio_Script>("HomeScreen");
+		Assert.True(audio.musicSource.mute && audio.carSoundSource.mute && audio.zombieSoundSource.mute);
 	}
 
 	[Fact]

@@ -24,6 +24,12 @@ public class EnableAndDisableAudio_Script : MonoBehaviour
 		setSoundImage (PlayerPrefs.GetInt ("GameSound", 1));
 		setMusicImage (PlayerPrefs.GetInt ("GameMusic", 1));
 		unmuteMusic ();
+		if (PlayerPrefs.GetInt ("GameMusic", 1) != 1) {
+			muteMusic ();
+		}
+		if (PlayerPrefs.GetInt ("GameSound", 1) != 1) {
+			muteCarSound ();
+		}
 	}
 
 	public void soundButtonClicked ()
