@@ -372,6 +372,8 @@ public class CarControl_MyScript : MonoBehaviour
 	}
 	public virtual void Update()
 	{
+		if(playercar_Script == null)
+			return;
 		if(!playercar_Script.gamePaused && !death)
 		{
 			updateCarGear();
@@ -389,6 +391,8 @@ public class CarControl_MyScript : MonoBehaviour
 	}//End Update
 	public virtual void FixedUpdate ()
 	{
+		if(playercar_Script == null)
+			return;
 		//Get usefull info from playerscript
 		gamePaused = playercar_Script.gamePaused;
 		//Boolean for collided for borders
@@ -537,12 +541,13 @@ public class CarControl_MyScript : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("GameSound", 1) == 1)
 		{
-			// A new AudioSource is added on every explosion and is never removed here.
+			// A new AudioSource is added on every explosion and removed after three seconds.
 			AudioSource explosionsndsrc = (AudioSource) gameObject.AddComponent(typeof(AudioSource));
 			explosionsndsrc.clip = explosionsound;
 			explosionsndsrc.volume = 0.9f;
 			explosionsndsrc.loop = false;
 			explosionsndsrc.Play();
+			Destroy(explosionsndsrc, 3f);
 			
 		}
 	}

@@ -839,13 +839,13 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 			// recorded before destruction, and the replacement is placed there. Each tag must
 			// match at least one object.
 			Vector3 localPosition = array[array.Length - 1].transform.localPosition;
-			Vector3 localPosition2 = array2[array.Length - 1].transform.localPosition;
-			Vector3 localPosition3 = array3[array.Length - 1].transform.localPosition;
-			Vector3 localPosition4 = array4[array.Length - 1].transform.localPosition;
+			Vector3 localPosition2 = array2[array2.Length - 1].transform.localPosition;
+			Vector3 localPosition3 = array3[array3.Length - 1].transform.localPosition;
+			Vector3 localPosition4 = array4[array4.Length - 1].transform.localPosition;
 			Vector3 position = array[array.Length - 1].transform.position;
-			Vector3 position2 = array2[array.Length - 1].transform.position;
-			Vector3 position3 = array3[array.Length - 1].transform.position;
-			Vector3 position4 = array4[array.Length - 1].transform.position;
+			Vector3 position2 = array2[array2.Length - 1].transform.position;
+			Vector3 position3 = array3[array3.Length - 1].transform.position;
+			Vector3 position4 = array4[array4.Length - 1].transform.position;
 			// Destroy is deferred to the end of the frame. The new wheels below get the same tags,
 			// and each is given a fixed yaw per corner.
 			for (int i = 0; i < array.Length; i++)

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Boo.Lang;
 using System;
+using System.Collections;
 
 /// <summary>
 /// Reuses a fixed pool of obstacles, handed out the same way as the traffic pool.
@@ -22,13 +23,13 @@ public  class CreateObstacles_Script : MonoBehaviour  {
 	private int obstacleindex;
 	
 	
-	public virtual void Start () {
+	public virtual IEnumerator Start () {
 		// The pool must be filled before the first obstacles are placed.
 		checkAndInstantiateObstacleCarsPrefabs();
 		checkAndSetCarInitialIndex();
 
 		if(CarControl_MyScript.carControl_Instance == null)
-			new WaitForSeconds(1);
+			yield return new WaitForSeconds(1);
 		createFirstObstacles();
 		
 	}
