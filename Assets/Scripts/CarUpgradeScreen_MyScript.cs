@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Garage screen controller. It shows one car at a time from carslist, with car_index as the shared
@@ -394,11 +392,11 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual string getTextByLength(string text, int maxlength)
 	{
-		if (UnityScript.Lang.Extensions.get_length(text) < maxlength)
+		if (text.Length < maxlength)
 		{
 			return text;
 		}
-		return RuntimeServices.op_Addition(text.Substring(0, maxlength - 1), ".");
+		return text.Substring(0, maxlength - 1) + ".";
 	}
 
 	public virtual void setSellCarPosition()
@@ -478,7 +476,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 	{
 		// Uses the saved plate text for this car, or the short name from carslist_number if none
 		// is saved.
-		inputfieldtext.text = PlayerPrefs.GetString(RuntimeServices.op_Addition(carslist[car_index], "_number"), carslist_number[car_index]);
+		inputfieldtext.text = PlayerPrefs.GetString(carslist[car_index] + "_number", carslist_number[car_index]);
 		updateNumberPlateText();
 	}
 
@@ -626,7 +624,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 
 	public virtual void updateTotalCoinsText()
 	{
-		totalCoins_Text.text = RuntimeServices.op_Addition(string.Empty, (object)PlayerPrefs.GetInt("TotalCoins", 0));
+		totalCoins_Text.text = string.Empty + PlayerPrefs.GetInt("TotalCoins", 0);
 	}
 
 	/// <summary>
@@ -723,47 +721,47 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual void setColor1()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_color"), 0);
+		PlayerPrefs.SetInt(carslist[car_index] + "_color", 0);
 	}
 
 	public virtual void setColor2()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_color"), 1);
+		PlayerPrefs.SetInt(carslist[car_index] + "_color", 1);
 	}
 
 	public virtual void setColor3()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_color"), 2);
+		PlayerPrefs.SetInt(carslist[car_index] + "_color", 2);
 	}
 
 	public virtual void setColor4()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_color"), 3);
+		PlayerPrefs.SetInt(carslist[car_index] + "_color", 3);
 	}
 
 	public virtual void setColor5()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_color"), 4);
+		PlayerPrefs.SetInt(carslist[car_index] + "_color", 4);
 	}
 
 	public virtual void setColor6()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_color"), 5);
+		PlayerPrefs.SetInt(carslist[car_index] + "_color", 5);
 	}
 
 	public virtual void setColor7()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_color"), 6);
+		PlayerPrefs.SetInt(carslist[car_index] + "_color", 6);
 	}
 
 	public virtual void setColor8()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_color"), 7);
+		PlayerPrefs.SetInt(carslist[car_index] + "_color", 7);
 	}
 
 	public virtual void setColor9()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_color"), 8);
+		PlayerPrefs.SetInt(carslist[car_index] + "_color", 8);
 	}
 
 	/// <summary>
@@ -772,55 +770,55 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual void setWheel1()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_wheel"), 0);
+		PlayerPrefs.SetInt(carslist[car_index] + "_wheel", 0);
 		updateCarWheel();
 	}
 
 	public virtual void setWheel2()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_wheel"), 1);
+		PlayerPrefs.SetInt(carslist[car_index] + "_wheel", 1);
 		updateCarWheel();
 	}
 
 	public virtual void setWheel3()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_wheel"), 2);
+		PlayerPrefs.SetInt(carslist[car_index] + "_wheel", 2);
 		updateCarWheel();
 	}
 
 	public virtual void setWheel4()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_wheel"), 3);
+		PlayerPrefs.SetInt(carslist[car_index] + "_wheel", 3);
 		updateCarWheel();
 	}
 
 	public virtual void setWheel5()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_wheel"), 4);
+		PlayerPrefs.SetInt(carslist[car_index] + "_wheel", 4);
 		updateCarWheel();
 	}
 
 	public virtual void setWheel6()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_wheel"), 5);
+		PlayerPrefs.SetInt(carslist[car_index] + "_wheel", 5);
 		updateCarWheel();
 	}
 
 	public virtual void setWheel7()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_wheel"), 6);
+		PlayerPrefs.SetInt(carslist[car_index] + "_wheel", 6);
 		updateCarWheel();
 	}
 
 	public virtual void setWheel8()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_wheel"), 7);
+		PlayerPrefs.SetInt(carslist[car_index] + "_wheel", 7);
 		updateCarWheel();
 	}
 
 	public virtual void setWheel9()
 	{
-		PlayerPrefs.SetInt(RuntimeServices.op_Addition(carslist[car_index], "_wheel"), 8);
+		PlayerPrefs.SetInt(carslist[car_index] + "_wheel", 8);
 		updateCarWheel();
 	}
 
@@ -829,7 +827,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		// Bikes have no tagged wheels, so they are skipped.
 		if (!(selectedCar == "Vintage_Bike") && !(selectedCar == "Sports_Bike"))
 		{
-			int num = PlayerPrefs.GetInt(RuntimeServices.op_Addition(carslist[car_index], "_wheel"), 0);
+			int num = PlayerPrefs.GetInt(carslist[car_index] + "_wheel", 0);
 			float num2 = scalefactor_Array[car_index];
 			UnityEngine.GameObject[] array = GameObject.FindGameObjectsWithTag("CarTier_FR");
 			UnityEngine.GameObject[] array2 = GameObject.FindGameObjectsWithTag("CarTier_RL");
@@ -899,7 +897,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		// Runs every frame from Update once the car is built, re-applying the saved paint.
 		if (carUpdated && !(selectedCar == "Vintage_Bike") && !(selectedCar == "Sports_Bike"))
 		{
-			int num = PlayerPrefs.GetInt(RuntimeServices.op_Addition(carslist[car_index], "_color"), 0);
+			int num = PlayerPrefs.GetInt(carslist[car_index] + "_color", 0);
 			GameObject gameObject = GameObject.FindGameObjectWithTag("CarBody");
 			UpdateCarPaint updateCarPaint = (UpdateCarPaint)gameObject.GetComponent("UpdateCarPaint");
 			if ((bool)updateCarPaint)
@@ -1043,7 +1041,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		string message = Language.Get("BUY_CAR_MESSAGE");
 		// Every "1" in the localized message is replaced by the price plus a space. For a price of
 		// 5000, "Buy for 1?" becomes "Buy for 5000 ?".
-		message = message.Replace("1", RuntimeServices.op_Addition((object)carPrice, " "));
+		message = message.Replace("1", carPrice + " ");
 		confirmPopUp_Script.showPopUp(message, "BuyCar");
 	}
 
@@ -1051,7 +1049,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 	{
 		if (carpurchased && selectedCar != freeCarName)
 		{
-			confirmPopUp_Script.showPopUp(RuntimeServices.op_Addition(string.Empty, (object)setterAndGetter.getCarSellingPrice(selectedCar)), "SellCar");
+			confirmPopUp_Script.showPopUp(string.Empty + setterAndGetter.getCarSellingPrice(selectedCar), "SellCar");
 		}
 	}
 
@@ -1097,7 +1095,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		else
 		{
 			freeBike_GO.gameObject.SetActive(false);
-			carprice.text = RuntimeServices.op_Addition(string.Empty, (object)setterAndGetter.getCarPrice(selectedCar));
+			carprice.text = string.Empty + setterAndGetter.getCarPrice(selectedCar);
 			carprice_obj.gameObject.SetActive(true);
 			playButton_Obj.gameObject.SetActive(false);
 			lockcar_img.SetActive(true);
@@ -1118,7 +1116,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 			fnumberPlate = null;
 			rnumberPlate = null;
 			string text = inputfieldtext.text;
-			PlayerPrefs.SetString(RuntimeServices.op_Addition(carslist[car_index], "_number"), text);
+			PlayerPrefs.SetString(carslist[car_index] + "_number", text);
 			fnumberPlate = GameObject.FindGameObjectWithTag("FrontNumberPlateText");
 			if ((bool)fnumberPlate)
 			{
@@ -1169,7 +1167,7 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 			int length = num.Length - 6;
 			string text = num.Substring(0, 6);
 			string text2 = num.Substring(6, length);
-			num = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, "\n"), text2);
+			num = text + "\n" + text2;
 		}
 		return num;
 	}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang;
 using System;
 using UnityEngine.UI;
 
@@ -151,7 +150,7 @@ public  class CustomizeOppoentCar_Script : MonoBehaviour  {
 			int lettersLeft = num.Length - 6;
 			string firstPart = num.Substring(0,6);
 			string LastPart = num.Substring(6,lettersLeft);
-			num = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(firstPart, "\n"), LastPart);
+			num = firstPart + "\n" + LastPart;
 
 		}
 
