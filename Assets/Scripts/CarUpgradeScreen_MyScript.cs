@@ -278,7 +278,6 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 	/// </summary>
 	public virtual void setGameQualityLevel()
 	{
-		float num = 0.5f;
 		if (PlayerPrefs.GetString("GameQuality", "Low") == "Low")
 		{
 			QualitySettings.anisotropicFiltering = AnisotropicFiltering.Disable;
@@ -297,8 +296,8 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		{
 			QualitySettings.anisotropicFiltering = AnisotropicFiltering.Enable;
 			QualitySettings.antiAliasing = 8;
-			// The float 0.5 truncates to 0, which means full-resolution textures.
-			QualitySettings.masterTextureLimit = (int)num;
+			// 0 means full-resolution textures.
+			QualitySettings.masterTextureLimit = 0;
 			Camera.main.GetComponent<global::UnityStandardAssets.ImageEffects.BloomOptimized>().enabled = false;
 		}
 	}
@@ -401,27 +400,23 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 
 	public virtual void setSellCarPosition()
 	{
-		int num = Screen.width / 6;
-		float num2 = Screen.height / 12;
+		int btnwidth = Screen.width / 6;
+		float btnheight = Screen.height / 12;
 		// Font size scales with screen width: a 1000 px wide screen gives size 12.
-		sellCar_Text.GetComponent<GUIText>().fontSize = (int)((float)Screen.width * 0.012f);
+		sellCar_Text.GetComponent<GUIText>().fontSize = (int)(Screen.width * 0.012f);
 		sellCar_Text.GetComponent<GUIText>().text = getTextByLength(Language.Get("SELL_CAR"), 12);
 		// The backing is 0.6 of a sixth of the width by 0.6 of a twelfth of the height. On a
 		// 1200x720 screen that is 120x36.
-		sellCar_Back.GetComponent<GUITexture>().pixelInset = new UnityEngine.Rect(0f, 0f, 0.6f * (float)num, 0.6f * num2);
+		sellCar_Back.GetComponent<GUITexture>().pixelInset = new UnityEngine.Rect(0f, 0f, 0.6f * btnwidth, 0.6f * btnheight);
 	}
 
 	public virtual void setBuyCarPosition()
 	{
-		int num = Screen.width / 6;
-		float num2 = Screen.height / 12;
 		buyCar_Text.text = getTextByLength(Language.Get("BUY_CAR"), 12);
 	}
 
 	public virtual void setBuyCashAndFreeCashPosition()
 	{
-		int num = Screen.width / 6;
-		float num2 = Screen.height / 12;
 		freeCash_Text.text = getTextByLength(Language.Get("FREE_CASH"), 12);
 	}
 
@@ -642,15 +637,12 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		upgradeButtonsObject.SetActive(true);
 		paintButtonsObject.SetActive(false);
 		wheelButtonsObject.SetActive(false);
-		UnityEngine.UI.Image component = (UnityEngine.UI.Image)updagradeTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
-		component.sprite = selected_img;
-		UnityEngine.UI.Text componentInChildren = (UnityEngine.UI.Text)updagradeTabButton.GetComponentInChildren(typeof(UnityEngine.UI.Text));
-		UnityEngine.UI.Image component2 = (UnityEngine.UI.Image)wheelsTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
-		component2.sprite = unselected_img;
-		UnityEngine.UI.Text componentInChildren2 = (UnityEngine.UI.Text)wheelsTabButton.GetComponentInChildren(typeof(UnityEngine.UI.Text));
-		UnityEngine.UI.Image component3 = (UnityEngine.UI.Image)paintTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
-		component3.sprite = unselected_img;
-		UnityEngine.UI.Text componentInChildren3 = (UnityEngine.UI.Text)paintTabButton.GetComponentInChildren(typeof(UnityEngine.UI.Text));
+		UnityEngine.UI.Image upgradeTabImage = (UnityEngine.UI.Image)updagradeTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
+		upgradeTabImage.sprite = selected_img;
+		UnityEngine.UI.Image wheelsTabImage = (UnityEngine.UI.Image)wheelsTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
+		wheelsTabImage.sprite = unselected_img;
+		UnityEngine.UI.Image paintTabImage = (UnityEngine.UI.Image)paintTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
+		paintTabImage.sprite = unselected_img;
 	}
 
 	public virtual void paintTabClicked()
@@ -664,15 +656,12 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		upgradeButtonsObject.SetActive(false);
 		paintButtonsObject.SetActive(true);
 		wheelButtonsObject.SetActive(false);
-		UnityEngine.UI.Image component = (UnityEngine.UI.Image)updagradeTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
-		component.sprite = unselected_img;
-		UnityEngine.UI.Text componentInChildren = (UnityEngine.UI.Text)updagradeTabButton.GetComponentInChildren(typeof(UnityEngine.UI.Text));
-		UnityEngine.UI.Image component2 = (UnityEngine.UI.Image)wheelsTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
-		component2.sprite = unselected_img;
-		UnityEngine.UI.Text componentInChildren2 = (UnityEngine.UI.Text)wheelsTabButton.GetComponentInChildren(typeof(UnityEngine.UI.Text));
-		UnityEngine.UI.Image component3 = (UnityEngine.UI.Image)paintTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
-		component3.sprite = selected_img;
-		UnityEngine.UI.Text componentInChildren3 = (UnityEngine.UI.Text)paintTabButton.GetComponentInChildren(typeof(UnityEngine.UI.Text));
+		UnityEngine.UI.Image upgradeTabImage = (UnityEngine.UI.Image)updagradeTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
+		upgradeTabImage.sprite = unselected_img;
+		UnityEngine.UI.Image wheelsTabImage = (UnityEngine.UI.Image)wheelsTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
+		wheelsTabImage.sprite = unselected_img;
+		UnityEngine.UI.Image paintTabImage = (UnityEngine.UI.Image)paintTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
+		paintTabImage.sprite = selected_img;
 	}
 
 	public virtual void wheelTabClicked()
@@ -686,15 +675,12 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		upgradeButtonsObject.SetActive(false);
 		paintButtonsObject.SetActive(false);
 		wheelButtonsObject.SetActive(true);
-		UnityEngine.UI.Image component = (UnityEngine.UI.Image)updagradeTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
-		component.sprite = unselected_img;
-		UnityEngine.UI.Text componentInChildren = (UnityEngine.UI.Text)updagradeTabButton.GetComponentInChildren(typeof(UnityEngine.UI.Text));
-		UnityEngine.UI.Image component2 = (UnityEngine.UI.Image)wheelsTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
-		component2.sprite = selected_img;
-		UnityEngine.UI.Text componentInChildren2 = (UnityEngine.UI.Text)wheelsTabButton.GetComponentInChildren(typeof(UnityEngine.UI.Text));
-		UnityEngine.UI.Image component3 = (UnityEngine.UI.Image)paintTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
-		component3.sprite = unselected_img;
-		UnityEngine.UI.Text componentInChildren3 = (UnityEngine.UI.Text)paintTabButton.GetComponentInChildren(typeof(UnityEngine.UI.Text));
+		UnityEngine.UI.Image upgradeTabImage = (UnityEngine.UI.Image)updagradeTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
+		upgradeTabImage.sprite = unselected_img;
+		UnityEngine.UI.Image wheelsTabImage = (UnityEngine.UI.Image)wheelsTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
+		wheelsTabImage.sprite = selected_img;
+		UnityEngine.UI.Image paintTabImage = (UnityEngine.UI.Image)paintTabButton.gameObject.GetComponent(typeof(UnityEngine.UI.Image));
+		paintTabImage.sprite = unselected_img;
 	}
 
 	/// <summary>
@@ -827,67 +813,67 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		// Bikes have no tagged wheels, so they are skipped.
 		if (!(selectedCar == "Vintage_Bike") && !(selectedCar == "Sports_Bike"))
 		{
-			int num = PlayerPrefs.GetInt(carslist[car_index] + "_wheel", 0);
-			float num2 = scalefactor_Array[car_index];
-			UnityEngine.GameObject[] array = GameObject.FindGameObjectsWithTag("CarTier_FR");
-			UnityEngine.GameObject[] array2 = GameObject.FindGameObjectsWithTag("CarTier_RL");
-			UnityEngine.GameObject[] array3 = GameObject.FindGameObjectsWithTag("CarTier_RR");
-			UnityEngine.GameObject[] array4 = GameObject.FindGameObjectsWithTag("CarTier_FL");
+			int wheelIndex = PlayerPrefs.GetInt(carslist[car_index] + "_wheel", 0);
+			float wheelScale = scalefactor_Array[car_index];
+			UnityEngine.GameObject[] frTiers = GameObject.FindGameObjectsWithTag("CarTier_FR");
+			UnityEngine.GameObject[] rlTiers = GameObject.FindGameObjectsWithTag("CarTier_RL");
+			UnityEngine.GameObject[] rrTiers = GameObject.FindGameObjectsWithTag("CarTier_RR");
+			UnityEngine.GameObject[] flTiers = GameObject.FindGameObjectsWithTag("CarTier_FL");
 			// The last object found for each tag is taken as the current wheel. Its position is
 			// recorded before destruction, and the replacement is placed there. Each tag must
 			// match at least one object.
-			Vector3 localPosition = array[array.Length - 1].transform.localPosition;
-			Vector3 localPosition2 = array2[array2.Length - 1].transform.localPosition;
-			Vector3 localPosition3 = array3[array3.Length - 1].transform.localPosition;
-			Vector3 localPosition4 = array4[array4.Length - 1].transform.localPosition;
-			Vector3 position = array[array.Length - 1].transform.position;
-			Vector3 position2 = array2[array2.Length - 1].transform.position;
-			Vector3 position3 = array3[array3.Length - 1].transform.position;
-			Vector3 position4 = array4[array4.Length - 1].transform.position;
+			Vector3 frLocalPosition = frTiers[frTiers.Length - 1].transform.localPosition;
+			Vector3 rlLocalPosition = rlTiers[rlTiers.Length - 1].transform.localPosition;
+			Vector3 rrLocalPosition = rrTiers[rrTiers.Length - 1].transform.localPosition;
+			Vector3 flLocalPosition = flTiers[flTiers.Length - 1].transform.localPosition;
+			Vector3 frPosition = frTiers[frTiers.Length - 1].transform.position;
+			Vector3 rlPosition = rlTiers[rlTiers.Length - 1].transform.position;
+			Vector3 rrPosition = rrTiers[rrTiers.Length - 1].transform.position;
+			Vector3 flPosition = flTiers[flTiers.Length - 1].transform.position;
 			// Destroy is deferred to the end of the frame. The new wheels below get the same tags,
 			// and each is given a fixed yaw per corner.
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < frTiers.Length; i++)
 			{
-				UnityEngine.Object.Destroy(array[i].gameObject);
+				UnityEngine.Object.Destroy(frTiers[i].gameObject);
 			}
-			for (int j = 0; j < array4.Length; j++)
+			for (int j = 0; j < flTiers.Length; j++)
 			{
-				UnityEngine.Object.Destroy(array4[j].gameObject);
+				UnityEngine.Object.Destroy(flTiers[j].gameObject);
 			}
-			for (int k = 0; k < array3.Length; k++)
+			for (int k = 0; k < rrTiers.Length; k++)
 			{
-				UnityEngine.Object.Destroy(array3[k].gameObject);
+				UnityEngine.Object.Destroy(rrTiers[k].gameObject);
 			}
-			for (int l = 0; l < array2.Length; l++)
+			for (int l = 0; l < rlTiers.Length; l++)
 			{
-				UnityEngine.Object.Destroy(array2[l].gameObject);
+				UnityEngine.Object.Destroy(rlTiers[l].gameObject);
 			}
-			GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(carTiersPrefabs[num], position, Quaternion.Euler(0f, 0f, 0f));
-			gameObject.transform.parent = selectedCar_GameObject.gameObject.transform;
+			GameObject frWheel = (GameObject)UnityEngine.Object.Instantiate(carTiersPrefabs[wheelIndex], frPosition, Quaternion.Euler(0f, 0f, 0f));
+			frWheel.transform.parent = selectedCar_GameObject.gameObject.transform;
 			// Wheels are scaled by the car's entry in scalefactor_Array, for example 48.9216 for
 			// VW_Golf.
-			gameObject.transform.localScale = new Vector3(num2, num2, num2);
-			gameObject.transform.localPosition = localPosition;
-			gameObject.transform.localRotation = Quaternion.Euler(0f, 195f, 0f);
-			gameObject.tag = "CarTier_FR";
-			GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(carTiersPrefabs[num], position2, Quaternion.Euler(0f, 0f, 0f));
-			gameObject2.transform.parent = selectedCar_GameObject.gameObject.transform;
-			gameObject2.transform.localScale = new Vector3(num2, num2, num2);
-			gameObject2.transform.localPosition = localPosition2;
-			gameObject2.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
-			gameObject2.tag = "CarTier_RL";
-			GameObject gameObject3 = (GameObject)UnityEngine.Object.Instantiate(carTiersPrefabs[num], position3, Quaternion.Euler(0f, 0f, 0f));
-			gameObject3.transform.parent = selectedCar_GameObject.gameObject.transform;
-			gameObject3.transform.localScale = new Vector3(num2, num2, num2);
-			gameObject3.transform.localPosition = localPosition3;
-			gameObject3.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
-			gameObject3.tag = "CarTier_RR";
-			GameObject gameObject4 = (GameObject)UnityEngine.Object.Instantiate(carTiersPrefabs[num], position4, Quaternion.Euler(0f, 0f, 0f));
-			gameObject4.transform.parent = selectedCar_GameObject.gameObject.transform;
-			gameObject4.transform.localScale = new Vector3(num2, num2, num2);
-			gameObject4.transform.localPosition = localPosition4;
-			gameObject4.transform.localRotation = Quaternion.Euler(0f, 15f, 0f);
-			gameObject4.tag = "CarTier_FL";
+			frWheel.transform.localScale = new Vector3(wheelScale, wheelScale, wheelScale);
+			frWheel.transform.localPosition = frLocalPosition;
+			frWheel.transform.localRotation = Quaternion.Euler(0f, 195f, 0f);
+			frWheel.tag = "CarTier_FR";
+			GameObject rlWheel = (GameObject)UnityEngine.Object.Instantiate(carTiersPrefabs[wheelIndex], rlPosition, Quaternion.Euler(0f, 0f, 0f));
+			rlWheel.transform.parent = selectedCar_GameObject.gameObject.transform;
+			rlWheel.transform.localScale = new Vector3(wheelScale, wheelScale, wheelScale);
+			rlWheel.transform.localPosition = rlLocalPosition;
+			rlWheel.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
+			rlWheel.tag = "CarTier_RL";
+			GameObject rrWheel = (GameObject)UnityEngine.Object.Instantiate(carTiersPrefabs[wheelIndex], rrPosition, Quaternion.Euler(0f, 0f, 0f));
+			rrWheel.transform.parent = selectedCar_GameObject.gameObject.transform;
+			rrWheel.transform.localScale = new Vector3(wheelScale, wheelScale, wheelScale);
+			rrWheel.transform.localPosition = rrLocalPosition;
+			rrWheel.transform.localRotation = Quaternion.Euler(0f, 180f, 0f);
+			rrWheel.tag = "CarTier_RR";
+			GameObject flWheel = (GameObject)UnityEngine.Object.Instantiate(carTiersPrefabs[wheelIndex], flPosition, Quaternion.Euler(0f, 0f, 0f));
+			flWheel.transform.parent = selectedCar_GameObject.gameObject.transform;
+			flWheel.transform.localScale = new Vector3(wheelScale, wheelScale, wheelScale);
+			flWheel.transform.localPosition = flLocalPosition;
+			flWheel.transform.localRotation = Quaternion.Euler(0f, 15f, 0f);
+			flWheel.tag = "CarTier_FL";
 			wheelupgrade_script.updateWheelTiles();
 		}
 	}
@@ -897,41 +883,41 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		// Runs every frame from Update once the car is built, re-applying the saved paint.
 		if (carUpdated && !(selectedCar == "Vintage_Bike") && !(selectedCar == "Sports_Bike"))
 		{
-			int num = PlayerPrefs.GetInt(carslist[car_index] + "_color", 0);
-			GameObject gameObject = GameObject.FindGameObjectWithTag("CarBody");
-			UpdateCarPaint updateCarPaint = (UpdateCarPaint)gameObject.GetComponent("UpdateCarPaint");
-			if ((bool)updateCarPaint)
+			int paintIndex = PlayerPrefs.GetInt(carslist[car_index] + "_color", 0);
+			GameObject carBody = GameObject.FindGameObjectWithTag("CarBody");
+			UpdateCarPaint updateCarPaint = (UpdateCarPaint)carBody.GetComponent("UpdateCarPaint");
+			if (updateCarPaint)
 			{
 				// The material slot on the body differs per model, chosen by position in carslist.
 				// For example, 31 is Formula1, which has its own method. Models not listed use
 				// slot zero.
 				if (car_index == 6 || car_index == 14)
 				{
-					updateCarPaint.updateCarPaintMaterialAtFourPosition(carPaintMaterials[num], carTrimPaintMaterials[num]);
+					updateCarPaint.updateCarPaintMaterialAtFourPosition(carPaintMaterials[paintIndex], carTrimPaintMaterials[paintIndex]);
 				}
 				else if (car_index == 26 || car_index == 9 || car_index == 20)
 				{
-					updateCarPaint.updateCarPaintMaterialAtZeroPosition(carPaintMaterials[num], carTrimPaintMaterials[num]);
+					updateCarPaint.updateCarPaintMaterialAtZeroPosition(carPaintMaterials[paintIndex], carTrimPaintMaterials[paintIndex]);
 				}
 				else if (car_index == 17)
 				{
-					updateCarPaint.updateCarPaintMaterialAtOnePosition(carPaintMaterials[num], carTrimPaintMaterials[num]);
+					updateCarPaint.updateCarPaintMaterialAtOnePosition(carPaintMaterials[paintIndex], carTrimPaintMaterials[paintIndex]);
 				}
 				else if (car_index == 10 || car_index == 18)
 				{
-					updateCarPaint.updateCarPaintMaterialAtThreePosition(carPaintMaterials[num], carTrimPaintMaterials[num]);
+					updateCarPaint.updateCarPaintMaterialAtThreePosition(carPaintMaterials[paintIndex], carTrimPaintMaterials[paintIndex]);
 				}
 				else if (car_index == 25 || car_index == 21 || car_index == 5)
 				{
-					updateCarPaint.updateCarPaintMaterialAtFivePosition(carPaintMaterials[num], carTrimPaintMaterials[num]);
+					updateCarPaint.updateCarPaintMaterialAtFivePosition(carPaintMaterials[paintIndex], carTrimPaintMaterials[paintIndex]);
 				}
 				else if (car_index == 31)
 				{
-					updateCarPaint.updateCarPaintMaterialForFormulaOne(carPaintMaterials[num], carTrimPaintMaterials[num]);
+					updateCarPaint.updateCarPaintMaterialForFormulaOne(carPaintMaterials[paintIndex], carTrimPaintMaterials[paintIndex]);
 				}
 				else
 				{
-					updateCarPaint.updateCarPaintMaterialAtZeroPosition(carPaintMaterials[num], carTrimPaintMaterials[num]);
+					updateCarPaint.updateCarPaintMaterialAtZeroPosition(carPaintMaterials[paintIndex], carTrimPaintMaterials[paintIndex]);
 				}
 				paintupgrade_script.updatePaintTiles();
 			}
@@ -1118,26 +1104,26 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 			string text = inputfieldtext.text;
 			PlayerPrefs.SetString(carslist[car_index] + "_number", text);
 			fnumberPlate = GameObject.FindGameObjectWithTag("FrontNumberPlateText");
-			if ((bool)fnumberPlate)
+			if (fnumberPlate)
 			{
-				UpdateCarNumber updateCarNumber = (UpdateCarNumber)fnumberPlate.GetComponent("UpdateCarNumber");
-				if ((bool)updateCarNumber)
+				UpdateCarNumber frontCarNumber = (UpdateCarNumber)fnumberPlate.GetComponent("UpdateCarNumber");
+				if (frontCarNumber)
 				{
-					updateCarNumber.updateNumber(text);
+					frontCarNumber.updateNumber(text);
 				}
 			}
 			rnumberPlate = GameObject.FindGameObjectWithTag("RearNumberPlateText");
-			if ((bool)rnumberPlate)
+			if (rnumberPlate)
 			{
 				// For these two models the rear plate text is wrapped after 6 characters.
 				if (car_index == 15 || car_index == 28)
 				{
 					text = getNumberAfterSplit(text);
 				}
-				UpdateCarNumber updateCarNumber2 = (UpdateCarNumber)rnumberPlate.GetComponent("UpdateCarNumber");
-				if ((bool)updateCarNumber2)
+				UpdateCarNumber rearCarNumber = (UpdateCarNumber)rnumberPlate.GetComponent("UpdateCarNumber");
+				if (rearCarNumber)
 				{
-					updateCarNumber2.updateNumber(text);
+					rearCarNumber.updateNumber(text);
 				}
 			}
 		}
@@ -1164,10 +1150,10 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 	{
 		if (num.Length > 6)
 		{
-			int length = num.Length - 6;
-			string text = num.Substring(0, 6);
-			string text2 = num.Substring(6, length);
-			num = text + "\n" + text2;
+			int lettersLeft = num.Length - 6;
+			string firstPart = num.Substring(0, 6);
+			string lastPart = num.Substring(6, lettersLeft);
+			num = firstPart + "\n" + lastPart;
 		}
 		return num;
 	}
@@ -1258,21 +1244,21 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 
 	/// <summary>
 	/// Invisible immediate-mode buttons sized to a sixth of the screen width. On a 1200 px width:
-	/// num is 200, num2 is 66 (integer division), and num3 is 40.
+	/// btnwidth is 200, btnheight is 66 (integer division), and btnmargin is 40.
 	/// </summary>
 	public virtual void OnGUI()
 	{
 		GUI.backgroundColor = Color.clear;
-		int num = Screen.width / 6;
-		float num2 = num / 3;
-		float num3 = num / 5;
-		if (GUI.Button(new UnityEngine.Rect(num3 / 2f, (float)Screen.height * 0.9f - num2 / 2f, (float)num, num2), empty_texture))
+		int btnwidth = Screen.width / 6;
+		float btnheight = btnwidth / 3;
+		float btnmargin = btnwidth / 5;
+		if (GUI.Button(new UnityEngine.Rect(btnmargin / 2f, Screen.height * 0.9f - btnheight / 2f, btnwidth, btnheight), empty_texture))
 		{
 			playClickSound();
 			backButtonClicked();
 		}
 		// The Play button is only hit-testable for an owned car.
-		if (carpurchased && GUI.Button(new UnityEngine.Rect((float)(Screen.width - num) - num3 / 2f, (float)Screen.height * 0.9f - num2 / 2f, (float)num, num2), empty_texture))
+		if (carpurchased && GUI.Button(new UnityEngine.Rect(Screen.width - btnwidth - btnmargin / 2f, Screen.height * 0.9f - btnheight / 2f, btnwidth, btnheight), empty_texture))
 		{
 			playClickSound();
 			playButtonClicked();
@@ -1280,23 +1266,23 @@ public class CarUpgradeScreen_MyScript : MonoBehaviour
 		// The buy button appears only for an unowned car that is not showing the free-bike offer.
 		if (!carpurchased && !freeBike_GO.activeInHierarchy)
 		{
-			if (GUI.Button(new UnityEngine.Rect((float)(Screen.width / 2 - num / 2), 0.25f * (float)Screen.height, (float)num, 0.8f * num2), empty_texture))
+			if (GUI.Button(new UnityEngine.Rect(Screen.width / 2 - btnwidth / 2, 0.25f * Screen.height, btnwidth, 0.8f * btnheight), empty_texture))
 			{
 				playClickSound();
 				carPurchaseClicked();
 			}
 		}
-		if (freeBike_GO.activeInHierarchy && GUI.Button(new UnityEngine.Rect((float)Screen.width * 0.75f + num / 4, (float)Screen.height * 0.76f - num2, (float)num, 0.8f * num2), empty_texture))
+		if (freeBike_GO.activeInHierarchy && GUI.Button(new UnityEngine.Rect(Screen.width * 0.75f + btnwidth / 4, Screen.height * 0.76f - btnheight, btnwidth, 0.8f * btnheight), empty_texture))
 		{
 			playClickSound();
 			freeBikeClicked();
 		}
-		if (GUI.Button(new UnityEngine.Rect((float)(Screen.width - num), 0f, (float)num, 0.6f * num2), empty_texture))
+		if (GUI.Button(new UnityEngine.Rect(Screen.width - btnwidth, 0f, btnwidth, 0.6f * btnheight), empty_texture))
 		{
 			playClickSound();
 			buyCashClicked();
 		}
-		if (showFreeCash && GUI.Button(new UnityEngine.Rect(0f, 0f, (float)num, 0.6f * num2), empty_texture))
+		if (showFreeCash && GUI.Button(new UnityEngine.Rect(0f, 0f, btnwidth, 0.6f * btnheight), empty_texture))
 		{
 			playClickSound();
 			freeCashClicked();
