@@ -68,15 +68,13 @@ public  class CreateNewTrafficObject : MonoBehaviour  {
 		                                		   track_y,
 		                                 		   distance);
 		
-		GameObject traffic1 = null;
+		GameObject trafficCar = trafficCars_GO[trafid];
 		
-		traffic1 = trafficCars_GO[trafid];
-		
-		traffic1.gameObject.SetActive(true);
-		traffic1.transform.position = trafficpos;
-		traffic1.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
+		trafficCar.gameObject.SetActive(true);
+		trafficCar.transform.position = trafficpos;
+		trafficCar.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
 
-		checkAndUpdateTrafficCarProperties(traffic1, track_pos, distance);
+		checkAndUpdateTrafficCarProperties(trafficCar, track_pos, distance);
 		
 
 	}
@@ -110,15 +108,13 @@ public  class CreateNewTrafficObject : MonoBehaviour  {
 		                                 track_y,
 		                                 distance);
 		
-		GameObject traffic1 = null;
-		 
-		traffic1 = trafficCars_GO[trafid];
+		GameObject trafficCar = trafficCars_GO[trafid];
 		
-		traffic1.gameObject.SetActive(true);
-		traffic1.transform.position = trafficpos;
-		traffic1.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
+		trafficCar.gameObject.SetActive(true);
+		trafficCar.transform.position = trafficpos;
+		trafficCar.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
 		
-		checkAndUpdateExtraTrafficCarProperties(traffic1, track);
+		checkAndUpdateExtraTrafficCarProperties(trafficCar, track);
 
 	}
 
@@ -141,48 +137,40 @@ public  class CreateNewTrafficObject : MonoBehaviour  {
 
 	public virtual float checkAndGetNewTrafficDistance(float currentTrafficPos)
 	{
-		float distance;
-		
 		// New traffic goes 210 ahead of the given position.
-		distance = currentTrafficPos + 210;
-
-		return distance;
+		return currentTrafficPos + 210;
 	}
 	
 	public virtual float checkAndGetExtraTrafficDistance(float distance_temp)
 	{
-		float distance;
-		
 		// Extra traffic goes only 30 ahead of the given position.
-		distance = distance_temp + 30;
-		
-		return distance;
+		return distance_temp + 30;
 	}
 
 	/// <summary>
 	/// Resets the car's lane and rotation so a reused car does not keep its old state.
 	/// </summary>
-	public virtual void checkAndUpdateTrafficCarProperties(GameObject traffic1, float track_pos, float distance)
+	public virtual void checkAndUpdateTrafficCarProperties(GameObject trafficCar, float track_pos, float distance)
 	{
 
-		TrafficScript trafScript1 = (TrafficScript)traffic1.GetComponent("TrafficScript");
+		TrafficScript trafficCar_Script = (TrafficScript)trafficCar.GetComponent("TrafficScript");
 		
-		trafScript1.currentTrack_Axis = track_pos;
-		trafScript1.createNewTrafficFront = false;
-		trafScript1.rotation_traffic = Quaternion.Euler(0, 0, 0);		
-		trafScript1.updateNewValues();
+		trafficCar_Script.currentTrack_Axis = track_pos;
+		trafficCar_Script.createNewTrafficFront = false;
+		trafficCar_Script.rotation_traffic = Quaternion.Euler(0, 0, 0);		
+		trafficCar_Script.updateNewValues();
 		
 	}
 	
-	public virtual void checkAndUpdateExtraTrafficCarProperties(GameObject traffic1, float track_pos)
+	public virtual void checkAndUpdateExtraTrafficCarProperties(GameObject trafficCar, float track_pos)
 	{
 		
-		TrafficScript trafScript1 = (TrafficScript)traffic1.GetComponent("TrafficScript");
+		TrafficScript trafficCar_Script = (TrafficScript)trafficCar.GetComponent("TrafficScript");
 		
-		trafScript1.currentTrack_Axis = track_pos;
-		trafScript1.createNewTrafficFront = false;
-		trafScript1.rotation_traffic = Quaternion.Euler(0, 0, 0);
-		trafScript1.updateNewValues();
+		trafficCar_Script.currentTrack_Axis = track_pos;
+		trafficCar_Script.createNewTrafficFront = false;
+		trafficCar_Script.rotation_traffic = Quaternion.Euler(0, 0, 0);
+		trafficCar_Script.updateNewValues();
 		
 	}
 

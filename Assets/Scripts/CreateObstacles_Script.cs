@@ -67,15 +67,13 @@ public  class CreateObstacles_Script : MonoBehaviour  {
 		                                 					 track_y,
 		                                 					 distance);
 		
-		GameObject obstacle1 = null;
+		GameObject obstacle = obstacles_GO[obsid];
 		
-		obstacle1 = obstacles_GO[obsid];
+		obstacle.gameObject.SetActive(true);
+		obstacle.transform.position = obstaclepos;
+		obstacle.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
 		
-		obstacle1.gameObject.SetActive(true);
-		obstacle1.transform.position = obstaclepos;
-		obstacle1.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
-		
-		checkAndUpdateobstacleCarProperties(obstacle1, track_pos, distance, currentobstaclePosition);
+		checkAndUpdateobstacleCarProperties(obstacle, track_pos, distance, currentobstaclePosition);
 		
 		
 	}
@@ -96,15 +94,13 @@ public  class CreateObstacles_Script : MonoBehaviour  {
 		                                 track_y,
 		                                 distance);
 		
-		GameObject obstacle1 = null;
+		GameObject obstacle = obstacles_GO[obsid];
 		
-		obstacle1 = obstacles_GO[obsid];
+		obstacle.gameObject.SetActive(true);
+		obstacle.transform.position = obstaclepos;
+		obstacle.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
 		
-		obstacle1.gameObject.SetActive(true);
-		obstacle1.transform.position = obstaclepos;
-		obstacle1.gameObject.GetComponent<Rigidbody>().rotation = Quaternion.identity;
-		
-		checkAndUpdateExtraobstacleCarProperties(obstacle1, track);
+		checkAndUpdateExtraobstacleCarProperties(obstacle, track);
 		
 	}
 	
@@ -138,11 +134,7 @@ public  class CreateObstacles_Script : MonoBehaviour  {
 	
 	public virtual float checkAndGetExtraobstacleDistance(float distance_temp, float currentobstaclePosition)
 	{
-		float distance;
-		
-		distance = distance_temp + 50;
-		
-		return distance;
+		return distance_temp + 50;
 	}
 	
 	public virtual Vector3 checkAndGetNewExtraobstaclePosition(float track_pos, float track_y, float distance)
@@ -152,21 +144,21 @@ public  class CreateObstacles_Script : MonoBehaviour  {
 		return new Vector3(track_pos, track_y, distance + CarControl_MyScript.carControl_Instance.playerCar_Transform.position.z);
 	}
 	
-	public virtual void checkAndUpdateobstacleCarProperties(GameObject obstacle1, float track_pos, float distance, float currentobstaclePosition)
+	public virtual void checkAndUpdateobstacleCarProperties(GameObject obstacle, float track_pos, float distance, float currentobstaclePosition)
 	{
 		
-		ObstacleScript obstScript1 = (ObstacleScript)obstacle1.GetComponent("ObstacleScript");
+		ObstacleScript obstacle_Script = (ObstacleScript)obstacle.GetComponent("ObstacleScript");
 		
-		obstScript1.currentTrack_Axis = track_pos;
-		obstScript1.createNewobstacleFront = false;
+		obstacle_Script.currentTrack_Axis = track_pos;
+		obstacle_Script.createNewobstacleFront = false;
 	}
 	
-	public virtual void checkAndUpdateExtraobstacleCarProperties(GameObject obstacle1, float track_pos)
+	public virtual void checkAndUpdateExtraobstacleCarProperties(GameObject obstacle, float track_pos)
 	{
 		
-		ObstacleScript traffic1 = (ObstacleScript)obstacle1.GetComponent("ObstacleScript");
+		ObstacleScript obstacle_Script = (ObstacleScript)obstacle.GetComponent("ObstacleScript");
 		
-		traffic1.currentTrack_Axis = track_pos;
-		traffic1.createNewobstacleFront = false;
+		obstacle_Script.currentTrack_Axis = track_pos;
+		obstacle_Script.createNewobstacleFront = false;
 	}
 }

@@ -37,11 +37,11 @@ public  class CreateRoad : MonoBehaviour  {
 		
 		newpos.z = newpos.z + roadlength; 
 		
-		GameObject neworadobj =	(GameObject)Instantiate(road, newpos, Quaternion.identity);
+		GameObject newroadobj =	(GameObject)Instantiate(road, newpos, Quaternion.identity);
 
-		DestroyRoadOnCarPass roaddstr = (DestroyRoadOnCarPass)neworadobj.GetComponent("DestroyRoadOnCarPass");
+		DestroyRoadOnCarPass roadDestroy_script = (DestroyRoadOnCarPass)newroadobj.GetComponent("DestroyRoadOnCarPass");
 
-		roaddstr.roadMaterial = getRoadMaterial();
+		roadDestroy_script.roadMaterial = getRoadMaterial();
 		
 	}
 

@@ -25,9 +25,9 @@ public  class CustomizeOppoentCar_Script : MonoBehaviour  {
 	/// </summary>
 	public virtual void  Start (){
 		
-		string opst = PlayerPrefs.GetString("OpponentCarName","Shelby_GT500KR_Pro_Touring");
+		string opponentCar = PlayerPrefs.GetString("OpponentCarName","Shelby_GT500KR_Pro_Touring");
 		
-		if(opst != "Vintage_Bike" && opst != "Sports_Bike")
+		if(opponentCar != "Vintage_Bike" && opponentCar != "Sports_Bike")
 		{
 			setCarWheels ();
 			
@@ -46,11 +46,11 @@ public  class CustomizeOppoentCar_Script : MonoBehaviour  {
 	/// </summary>
 	public virtual void  setCarWheels (){
 		
-		int carindex = PlayerPrefs.GetInt("OpponentCarTierIndex",0);
+		int tierIndex = PlayerPrefs.GetInt("OpponentCarTierIndex",0);
 		
-		int cartypeactivated = PlayerPrefs.GetInt("OpponentCarIndex",0);
+		int opponentCarIndex = PlayerPrefs.GetInt("OpponentCarIndex",0);
 		
-		float temp_scale = scalefactor_Array[cartypeactivated];
+		float wheelScale = scalefactor_Array[opponentCarIndex];
 		
 		
 		// Local and world positions are read before the old wheels are destroyed, since the new
@@ -73,11 +73,11 @@ public  class CustomizeOppoentCar_Script : MonoBehaviour  {
 		Destroy(cartierRL.gameObject);
 		
 		
-		GameObject fRWheel = (GameObject)Instantiate(carTiersPrefabs[carindex], fr_gl, Quaternion.Euler(0,0,0));
+		GameObject fRWheel = (GameObject)Instantiate(carTiersPrefabs[tierIndex], fr_gl, Quaternion.Euler(0,0,0));
 		
 		fRWheel.transform.parent = this.gameObject.transform;
 		
-		fRWheel.transform.localScale = new Vector3(temp_scale,temp_scale,temp_scale);
+		fRWheel.transform.localScale = new Vector3(wheelScale,wheelScale,wheelScale);
 		
 		fRWheel.transform.localPosition = fr;
 		
@@ -85,32 +85,32 @@ public  class CustomizeOppoentCar_Script : MonoBehaviour  {
 		// left-side wheels are not turned.
 		fRWheel.transform.localRotation = Quaternion.Euler(0,180,0);
 		
-		GameObject rLWheel = (GameObject)Instantiate(carTiersPrefabs[carindex], rl_gl, Quaternion.Euler(0,0,0));
+		GameObject rLWheel = (GameObject)Instantiate(carTiersPrefabs[tierIndex], rl_gl, Quaternion.Euler(0,0,0));
 		
 		rLWheel.transform.parent = this.gameObject.transform;
 		
-		rLWheel.transform.localScale = new Vector3(temp_scale,temp_scale,temp_scale);
+		rLWheel.transform.localScale = new Vector3(wheelScale,wheelScale,wheelScale);
 		
 		rLWheel.transform.localPosition = rl;
 		
 		rLWheel.transform.localRotation = Quaternion.Euler(0,0,0);
 		
 		
-		GameObject rRWheel = (GameObject)Instantiate(carTiersPrefabs[carindex], rr_gl, Quaternion.Euler(0,0,0));
+		GameObject rRWheel = (GameObject)Instantiate(carTiersPrefabs[tierIndex], rr_gl, Quaternion.Euler(0,0,0));
 		
 		rRWheel.transform.parent = this.gameObject.transform;
 		
-		rRWheel.transform.localScale = new Vector3(temp_scale,temp_scale,temp_scale);
+		rRWheel.transform.localScale = new Vector3(wheelScale,wheelScale,wheelScale);
 		
 		rRWheel.transform.localPosition = rr;
 		
 		rRWheel.transform.localRotation = Quaternion.Euler(0,180,0);
 		
-		GameObject lFWheel = (GameObject)Instantiate(carTiersPrefabs[carindex], fl_gl, Quaternion.Euler(0,0,0));
+		GameObject lFWheel = (GameObject)Instantiate(carTiersPrefabs[tierIndex], fl_gl, Quaternion.Euler(0,0,0));
 		
 		lFWheel.transform.parent = this.gameObject.transform;
 		
-		lFWheel.transform.localScale = new Vector3(temp_scale,temp_scale,temp_scale);
+		lFWheel.transform.localScale = new Vector3(wheelScale,wheelScale,wheelScale);
 		
 		lFWheel.transform.localPosition = fl;
 		
@@ -129,10 +129,10 @@ public  class CustomizeOppoentCar_Script : MonoBehaviour  {
 	public virtual void setNumberPlate (){
 
 		string num = PlayerPrefs.GetString("OpponentCarNumber","AP 29 BB 1144");
-		int cartypeactivated = PlayerPrefs.GetInt("OpponentCarIndex",0);
+		int opponentCarIndex = PlayerPrefs.GetInt("OpponentCarIndex",0);
 
 		// Opponent indices 14 and 26 show the number on two lines.
-		if(cartypeactivated == 14 || cartypeactivated == 26)
+		if(opponentCarIndex == 14 || opponentCarIndex == 26)
 			num = getNumberAfterSplit(num);
 
 		rearNumberPlate.text = num;
@@ -149,8 +149,8 @@ public  class CustomizeOppoentCar_Script : MonoBehaviour  {
 
 			int lettersLeft = num.Length - 6;
 			string firstPart = num.Substring(0,6);
-			string LastPart = num.Substring(6,lettersLeft);
-			num = firstPart + "\n" + LastPart;
+			string lastPart = num.Substring(6,lettersLeft);
+			num = firstPart + "\n" + lastPart;
 
 		}
 
