@@ -276,7 +276,7 @@ public class CarControl_MyScript : MonoBehaviour
 		//Set double cash
 		setDoubleCashMultiplier();
 		//Get the drive directions
-		driveDirection = PlayerPrefs.GetInt("DriveDirections", (int) 2);
+		driveDirection = PlayerPrefs.GetInt("DriveDirections", 2);
 		//Car body starting position
 		carBody_startingPosition = carBody_Transform.localPosition.y;
 		//Car rotation
@@ -490,9 +490,8 @@ public class CarControl_MyScript : MonoBehaviour
 	//Get properties from setting and apply to the selected car
 	public virtual void setCarPropertiesFromPreference()
 	{
-		CarUpgradeLevel_SetandGet carUpgradeLevel_SetGet = null;
 		GameObject setterandgetter = GameObject.FindGameObjectWithTag("SetterAndGetter");
-		carUpgradeLevel_SetGet = (CarUpgradeLevel_SetandGet) setterandgetter.GetComponent("CarUpgradeLevel_SetandGet");
+		CarUpgradeLevel_SetandGet carUpgradeLevel_SetGet = (CarUpgradeLevel_SetandGet) setterandgetter.GetComponent("CarUpgradeLevel_SetandGet");
 		
 		maxTorque = carUpgradeLevel_SetGet.getAcceleration(selectedCar) / 3.5f;
 		topSpeed = carUpgradeLevel_SetGet.getSpeed(selectedCar);
@@ -642,8 +641,7 @@ public class CarControl_MyScript : MonoBehaviour
 	public virtual void setNewTimeTrialPosition()
 	{
 		//If destination is lost , start from the starting position
-		Vector3 pos = new Vector3();
-		pos = startingPosition;
+		Vector3 pos = startingPosition;
 		//Set it, at the time of respawn
 		pos.z = camera_Obj.transform.position.z + 40;
 		if(playerCar_Transform.position.x > leftBoundAxis && playerCar_Transform.position.x < rightBoundAxis)
@@ -732,11 +730,11 @@ public class CarControl_MyScript : MonoBehaviour
 			{
 				unityAds_GO = (GameObject) Instantiate(unityAds_IOS, Vector3.zero, Quaternion.identity);
 			}
-			//Set parent as CVanvasGO
-			GameObject scoreboardInstance = GameObject.FindGameObjectWithTag("Play_CanvasGO");
+			//Set parent as the play canvas
+			GameObject playCanvas_GO = GameObject.FindGameObjectWithTag("Play_CanvasGO");
 			// The ad is placed under the play canvas with zero offsets so it stretches over the
 			// whole canvas.
-			unityAds_GO.transform.SetParent(scoreboardInstance.transform);
+			unityAds_GO.transform.SetParent(playCanvas_GO.transform);
 			//Set up local position rotation and scale
 			unityAds_GO.transform.localPosition = Vector3.zero;
 			unityAds_GO.transform.localScale = Vector3.one;

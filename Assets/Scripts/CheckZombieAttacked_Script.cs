@@ -3,9 +3,6 @@ using UnityEngine;
 public class CheckZombieAttacked_Script : MonoBehaviour
 {
     public VehicleController_MyScript vehicleScript;
-    public CheckZombieAttacked_Script()
-    {
-    }
 
     private void OnTriggerEnter(Collider collider)
     {

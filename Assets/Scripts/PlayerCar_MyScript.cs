@@ -287,13 +287,13 @@ public void setSelectedCarPrefab() {
 //move traffic cars off-screen for replacing with police and theifcars in police chase mode
 public void moveAllTrafficCars(){
 	GameObject[] traffic_cars=GameObject.FindGameObjectsWithTag("Traffic");
-	foreach(GameObject traffic_ccar in traffic_cars){
+	foreach(GameObject traffic_car in traffic_cars){
 		// Objects named Collider are skipped so that only car bodies are pushed 100 units ahead
 		// along z.
-		if(traffic_ccar.gameObject.name!="Collider"){
-			var temp_pos=traffic_ccar.gameObject.transform.position;
-			temp_pos.z=traffic_ccar.gameObject.transform.position.z+100;
-			traffic_ccar.gameObject.transform.position=temp_pos;
+		if(traffic_car.gameObject.name!="Collider"){
+			var temp_pos=traffic_car.gameObject.transform.position;
+			temp_pos.z=traffic_car.gameObject.transform.position.z+100;
+			traffic_car.gameObject.transform.position=temp_pos;
 		}
 	}
 }
@@ -492,8 +492,7 @@ public void showOneOnOne_GO(bool leading,int carnum) {
 	pauseBtn_GO.SetActive(false);
 	destroyGameMusic();
 	oneOnOne_GO.gameObject.SetActive(true);
-	OneOnOne_Script screen_script=null;	
-	screen_script=(OneOnOne_Script)oneOnOne_GO.GetComponent("OneOnOne_Script");
+	OneOnOne_Script screen_script=(OneOnOne_Script)oneOnOne_GO.GetComponent("OneOnOne_Script");
 	screen_script.GetAndShowResult(leading,carnum);
 }
 
@@ -501,16 +500,14 @@ public void showPoliceChase_GO(int theifCaptured) {
 	pauseBtn_GO.SetActive(false);
 	createCameraAndShareGameObject();			
 	policeChaseScreen_GO.gameObject.SetActive(true);
-	PoliceChase_Screen screen_script=null;	
-	screen_script=(PoliceChase_Screen)policeChaseScreen_GO.GetComponent("PoliceChase_Screen");
+	PoliceChase_Screen screen_script=(PoliceChase_Screen)policeChaseScreen_GO.GetComponent("PoliceChase_Screen");
 	screen_script.GetAndShowResult(theifCaptured);
 }
 
 public void showChallenge_GO(bool challengeStatus) {
 	pauseBtn_GO.SetActive(false);
 	challengeScreen_GO.gameObject.SetActive(true);
-	Challenge_ScoreBoard screen_script=null;	
-	screen_script=(Challenge_ScoreBoard)challengeScreen_GO.GetComponent("Challenge_ScoreBoard");
+	Challenge_ScoreBoard screen_script=(Challenge_ScoreBoard)challengeScreen_GO.GetComponent("Challenge_ScoreBoard");
 	screen_script.GetAndShowResult(challengeStatus);
 	createCameraAndShareGameObject();
 }
@@ -520,8 +517,7 @@ public void showGameOver_GO(string gameHighscoreName) {
 
 	pauseBtn_GO.SetActive(false);
 	gameOverScreen_GO.gameObject.SetActive(true);
-	GameOver_ScoreBoard screen_script=null;	
-	screen_script=(GameOver_ScoreBoard)gameOverScreen_GO.GetComponent("GameOver_ScoreBoard");
+	GameOver_ScoreBoard screen_script=(GameOver_ScoreBoard)gameOverScreen_GO.GetComponent("GameOver_ScoreBoard");
 	screen_script.GetAndShowResult(gameHighscoreName);
 	createCameraAndShareGameObject();
 }
@@ -575,8 +571,8 @@ GUI.backgroundColor=Color.clear;
 
 public void OnDestroy() {
 	// An object tagged MultiPlayer_GO is destroyed together with this script, when present.
-	var multiplier_go=GameObject.FindGameObjectWithTag("MultiPlayer_GO");
-	if(multiplier_go!=null)
-	Destroy(multiplier_go);
+	var multiplayer_go=GameObject.FindGameObjectWithTag("MultiPlayer_GO");
+	if(multiplayer_go!=null)
+	Destroy(multiplayer_go);
 }
 }

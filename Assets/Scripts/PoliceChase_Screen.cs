@@ -53,10 +53,9 @@ public class PoliceChase_Screen : MonoBehaviour {
 	}
 	
 	public void addCoinsToTotalCoins(int killed) {
-		int coin_added=0;
 		// 250 coins per thief, doubled when double cash is on; for example, 3 thieves with double
 		// cash gives 2*250*3 = 1500.
-		coin_added=doubleCashMutiplier*250*killed;
+		int coin_added=doubleCashMutiplier*250*killed;
 		PoliceChase_cash_GO.SetActive(true);
 		PoliceChase_cash.text=string.Empty+coin_added;
 		PoliceChaseStatus_titile.text=Language.Get("TIME_UP")+" !!!";

@@ -21,7 +21,7 @@ public class ScreenShot_IOS_Script : MonoBehaviour {
 		// pixels.
 		int img_size = (int)(Screen.height*0.2);
 		
-		if (GUI.Button(new Rect(Screen.width-(int)img_size,Screen.height-(int)img_size,(int)img_size,(int)img_size), screenshot_img)){
+		if (GUI.Button(new Rect(Screen.width-img_size,Screen.height-img_size,img_size,img_size), screenshot_img)){
 		
 			// Subscribed per click and removed inside OnImageSaved, so each save reports once.
 			ISN_Singleton<IOSCamera>.instance.OnImageSaved +=  OnImageSaved;

@@ -21,7 +21,7 @@ public class ScreenShot_Script : MonoBehaviour {
 			
 			int img_size = (int)(Screen.height*0.2);
 			
-			if (GUI.Button(new Rect(Screen.width-(int)img_size,Screen.height-(int)img_size,(int)img_size,(int)img_size), screenshot_img)){
+			if (GUI.Button(new Rect(Screen.width-img_size,Screen.height-img_size,img_size,img_size), screenshot_img)){
 			
 			AndroidToast.ShowToastNotification( "Capturing Screenshot, Please wait....", 1);
 				// Same bottom-right square as the iOS version; sharing goes through the component

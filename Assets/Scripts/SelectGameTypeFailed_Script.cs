@@ -17,10 +17,7 @@ public class SelectGameTypeFailed_Script : MonoBehaviour {
 	
 	public void shareButtonClicked(){
 		
-		string market = string.Empty;
-		string android = PlayerPrefs.GetString("AndroidMode", "Google");
-		
-		market = "\n Google Play Store \n https://store.example/android/app-racer " +
+		string market = "\n Google Play Store \n https://store.example/android/app-racer " +
 			"\n IOS App Store \n https://store.example/ios/app-racer " +
 				"\n Amazon App Store \n https://store.example/amazon/app-racer ";
 	    
